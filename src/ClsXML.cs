@@ -1,0 +1,274 @@
+using System.IO;
+using System.Net;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+using System.Net.Security;
+using System.Xml;
+using System;
+
+
+namespace ProjectZipCode
+{
+    class ClsXML
+    {
+        public XmlDocument OrgsDOM = new XmlDocument();
+        public XmlDocument UsersDOM = new XmlDocument();
+        public XmlDocument OrgsCUIDDOM = new XmlDocument();
+        public ClsXML() //constructor
+        {
+            Connected = false;
+            LoginSucceeded = false;
+        }
+        public string UploadOrgID { get; set; }
+        public int NumOrgs { get; set; }
+        public bool LoginSucceeded { get; set; }
+        public string UserID { get; set; }
+        public string Session { get; set; }
+        public string OrgID { get; set; }
+        public bool Connected;
+
+        public string WebServer
+        {
+            get { return Program.PoMapping.PZCURL.Replace("http://", "https://") + "pzcserv4/"; }
+        }
+        public string WebServerIP
+        {
+            get
+            {
+                return WebServer + "pzcserv.asmx";
+            }
+        }
+        
+        public void GetUserInfo(string session)
+        {
+            
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/Getuserinfo?session=" + session).GetResponse().GetResponseStream();
+            UsersDOM.Load(outStream);
+        }
+        public void GetOrgs(string session)
+        {
+            XmlNodeList rowList = null;
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/GetOrgs?session=" + session).GetResponse().GetResponseStream();
+            OrgsDOM.Load(outStream);
+            rowList = OrgsDOM.DocumentElement.ChildNodes;
+            NumOrgs = rowList.Count;
+        }
+        public void GetCUIDList(string session, string name)
+        {
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/Getcuidlist?session=" + session + "&name="+name).GetResponse().GetResponseStream();
+            OrgsCUIDDOM.Load(outStream);
+        }
+        
+        public bool SendPassword(string email)
+        {
+            XmlDocument XmlDoc = new XmlDocument();
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/sendPassword?email=" + email).GetResponse().GetResponseStream();
+            XmlDoc.Load(outStream);
+            if (XmlDoc.InnerText.ToLower() == "false")
+                return false;
+            //for a non-null response
+            return Convert.ToBoolean(XmlDoc.InnerText);
+        }
+        public bool AcceptAllCertifications(object sender, X509Certificate certification, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return sslPolicyErrors == SslPolicyErrors.None;
+        }
+        
+        public bool Test(string text)
+        {
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/Test?text=" + text).GetResponse().GetResponseStream();
+            XmlDocument doc = new XmlDocument();
+            doc.Load(outStream);
+            var val = doc.InnerText;
+            bool v;
+            if(bool.TryParse(val, out v))
+                return v;
+            else
+                return false;
+        }
+        public string UploadStatus(string session, int uploadID)
+        {
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create( string.Format( "{0}/UploadStatus?session={1}&UploadID={2}", 
+                                                                 WebServerIP, 
+                                                                 session, 
+                                                                 uploadID ) ).GetResponse().GetResponseStream();
+            XmlDocument doc = new XmlDocument();
+            doc.Load(outStream);
+
+            var status = doc.InnerText;
+
+            return status;
+        }
+        public bool Login(string email, string password)
+        {
+            bool bReturn;
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/Login?email=" + email + "&password=" + password).GetResponse().GetResponseStream();
+            XmlDocument XmlDoc = new XmlDocument();
+            XmlDoc.Load(outStream);
+            string sTemp = XmlDoc.InnerText;
+            if (sTemp.ToLower() =="false" || string.IsNullOrEmpty(sTemp))
+            {
+                Session = "";
+                bReturn = LoginSucceeded = false;
+            }
+            else
+            {
+                Session = sTemp;
+                Program.PoMapping.Email = email;
+                Program.PoMapping.Password = password;
+                Program.PoMapping.Registered = true;
+                Program.PoMapping.SetAppSettings();
+                bReturn = LoginSucceeded = true;
+            }
+            return bReturn;
+        }
+        
+        public bool UpdateUser(string session, string email, string firstName, string middleName, string lastName, string title, string workPhone, string organization)
+        {
+            XmlDocument XmlDoc = new XmlDocument();
+            string urlRequest = "?session=" + session + "&Email=" + email
+                                                + "&FirstName=" + firstName
+                                                + "&MiddleName=" + middleName
+                                                + "&LastName=" + lastName
+                                                + "&Title=" + title
+                                                + "&WorkPhone=" + workPhone
+                                                + "&Organization=" + organization;
+
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/Updateuser" + urlRequest).GetResponse().GetResponseStream();
+            XmlDoc.Load(outStream);
+            return true;
+        }
+
+        public string AddUser(string email, string password, string firstName, string middleName, string LastName, string title, string workPhone, string organization)
+        {
+            string sReturn;
+            XmlDocument XmlDoc = new XmlDocument();
+            string urlRequest = "?Email=" + email
+                                + "&Password=" + password
+                                + "&FirstName=" + firstName
+                                + "&MiddleName=" + middleName
+                                + "&LastName=" + LastName
+                                + "&Title=" + title
+                                + "&WorkPhone=" + workPhone
+                                + "&Organization=" + organization;
+
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/AddUser" + urlRequest).GetResponse().GetResponseStream();
+            XmlDoc.Load(outStream);
+            switch (XmlDoc.InnerText) {
+                case "ERROR":
+                    Session = "";
+                    sReturn = XmlDoc.InnerText.Trim();
+                    break;
+                case "SAME":
+                    Session = "";
+                    sReturn = XmlDoc.InnerText.Trim();
+                    break;
+                default :
+                    Session = XmlDoc.InnerText.Trim();
+                    LoginSucceeded = true;
+                    sReturn = XmlDoc.InnerText.Trim();
+                    Program.PoMapping.Email = email;
+                    Program.PoMapping.Password = password;
+                    Program.PoMapping.Registered = true;
+                    Program.PoMapping.SetAppSettings();
+                    break;
+            } //switch
+            return sReturn;
+        }
+        
+        public bool UpdateOrg(string session, string orgID, string name, string addr1, string addr2, string city, string state, string zipcode, string country, string workPhone, string fax, string url, string league, string cuid)
+        {
+            XmlDocument XmlDoc = new XmlDocument();
+            if (league == "-1" || string.IsNullOrEmpty(league)) league = "0";
+            string urlRequest = "?session=" + session + "&OrgID=" + orgID
+                                + "&Name=" + name
+                                + "&Addr1=" + addr1
+                                + "&Addr2=" + addr2
+                                + "&City=" + city
+                                + "&State=" + state
+                                + "&Zipcode=" + zipcode
+                                + "&Country=" + country
+                                + "&WorkPhone=" + workPhone
+                                + "&FAX=" + fax
+                                + "&URL=" + url
+                                + "&league=" + league
+                                + "&cuid=" + cuid
+                                ;
+
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/UpdateOrg" + urlRequest).GetResponse().GetResponseStream();
+            XmlDoc.Load(outStream);
+
+            return true;
+
+
+        }
+        public string AddOrg(string session, string name, string addr1, string addr2, string city, string state, string zipcode, string country, string workPhone, string fax, string url, string league, string cuid)
+        {
+            XmlDocument XmlDoc = new XmlDocument();
+            if (league == "-1" | string.IsNullOrEmpty(league)) league = "0";
+            string urlRequest = "?session=" + session
+                                + "&Name=" + name
+                                + "&Addr1=" + addr1
+                                + "&Addr2=" + addr2
+                                + "&City=" + city
+                                + "&State=" + state
+                                + "&Zipcode=" + zipcode
+                                + "&Country=" + country
+                                + "&WorkPhone=" + workPhone
+                                + "&FAX=" + fax
+                                + "&URL=" + url
+                                + "&league=" + league
+                                + "&cuid=" + cuid
+                                ;
+
+
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/AddOrg" + urlRequest).GetResponse().GetResponseStream();
+            XmlDoc.Load(outStream);
+            if (XmlDoc.InnerText != "-1")
+            {
+                OrgID = XmlDoc.InnerText;
+                return XmlDoc.InnerText;
+
+            }
+            return null;
+        }
+
+        public string AddUploadTrans(string session, string orgID, string email)
+        {
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/AddUploadTrans?" + "session=" + session + "&OrgID=" + orgID
+                                                      + "&version=" + Application.ProductVersion + "&email=" + email).GetResponse().GetResponseStream(); 
+            XmlDocument doc = new XmlDocument();
+            doc.Load(outStream);
+            var text = doc.InnerText;
+            if (text != "-1")
+            {
+                return text;
+            }
+            return null;
+        }
+    }
+}
