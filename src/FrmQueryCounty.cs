@@ -267,12 +267,12 @@ public class FrmQueryCounty : Form
             GenerateCountySQL();
             // The viewer is modal, and this form keeps its selections, so the user can adjust them
             // and run the query again.
-            new FrmView
+            new frmView
             {
                 SQL = msSQL,
                 QueryType = "County",
                 SortBy = cboSortBy.Text ?? "",
-                QueryList = msQueryList
+                Querylist = msQueryList
             }.ShowDialog(this);
             RefreshForm();
         }

@@ -354,7 +354,7 @@ namespace ProjectZipCode
 
             if (mbDone)
             {
-                Program.poMapping.ClientConnectionString = msCurrentConnectionString;
+                Program.PoMapping.ClientConnectionString = msCurrentConnectionString;
                 // For FoxPro the table name saved is the whole path held in msDatabaseName, not
                 // the directory entry shown in the list.
                 if (msDBType == "Visual FoxPro (DBFile)")
@@ -362,12 +362,12 @@ namespace ProjectZipCode
                     msTableName = msDatabaseName;
                 }
 
-                Program.poMapping.ClientTableName = msTableName;
-                Program.poMapping.ClientDBType = msDBType;
+                Program.PoMapping.ClientTableName = msTableName;
+                Program.PoMapping.ClientDBType = msDBType;
 
                 // The settings are saved only when mbDone is set, which happens only after a
                 // connection has succeeded.
-                Program.poMapping.SetAppSettings();
+                Program.PoMapping.SetAppSettings();
 
                 Close();
             }

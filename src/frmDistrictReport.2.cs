@@ -517,8 +517,8 @@ namespace ProjectZipCode
 			}
 
 			GenerateSQL();
-			Report_ByDistrict formInst = new Report_ByDistrict();
-			formInst.sSQL = msSQL;
+			ReportByDistrict formInst = new ReportByDistrict();
+			formInst.SQL = msSQL;
 			// msSQL must already be built by GenerateSQL before the report window opens.
 			formInst.ShowDialog(this);
 			refreshForm();

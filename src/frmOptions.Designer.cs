@@ -40,9 +40,9 @@ namespace ProjectZipCode
 		{
 			Cursor.Current = Cursors.WaitCursor;
 
-			Program.poMapping.PZCURL = txtURL.Text.Trim();
+			Program.PoMapping.PZCURL = txtURL.Text.Trim();
 
-			Program.poMapping.SetAppSettings();
+			Program.PoMapping.SetAppSettings();
 
 			Cursor.Current = Cursors.Default;
 			this.Close();
@@ -55,7 +55,7 @@ namespace ProjectZipCode
 			string strLine = null;
 			this.Text = Application.ProductName + " - Options";
 
-			if (Program.poMapping.DataFieldsMapped)
+			if (Program.PoMapping.DataFieldsMapped)
 			{
 				txtMapped.Text = "True";
 			}
@@ -64,7 +64,7 @@ namespace ProjectZipCode
 				txtMapped.Text = "False";
 			}
 
-			if (Program.poMapping.ClientImported)
+			if (Program.PoMapping.ClientImported)
 			{
 				txtDataGen.Text = "True";
 			}
@@ -74,11 +74,11 @@ namespace ProjectZipCode
 			}
 
 			//GET CLIENT CONNECTIONSTRING
-			txtClientConnectionString.Text = Program.poMapping.ClientConnectionString;
+			txtClientConnectionString.Text = Program.PoMapping.ClientConnectionString;
 
-			txtLocalTableName.Text = Program.poMapping.ClientTableName;
+			txtLocalTableName.Text = Program.PoMapping.ClientTableName;
 
-			if (Program.poMapping.ApplicationLocked)
+			if (Program.PoMapping.ApplicationLocked)
 			{
 				Txtlocked.Text = "True";
 			}
@@ -88,7 +88,7 @@ namespace ProjectZipCode
 			}
 
 			lstFieldMappings.Items.Clear();
-			foreach (var de_VARIABLE in Program.poMapping.FieldMapping)
+			foreach (var de_VARIABLE in Program.PoMapping.FieldMapping)
 			{
 				de = de_VARIABLE;
 				strLine = de.Key.ToString() + " = " + de.Value;
@@ -99,7 +99,7 @@ namespace ProjectZipCode
 				}
 			}
 
-			txtURL.Text = Program.poMapping.PZCURL;
+			txtURL.Text = Program.PoMapping.PZCURL;
 		}
 		#endregion
 

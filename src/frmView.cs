@@ -111,10 +111,10 @@ namespace ProjectZipCode
 
         private void CmdExport_Click(object eventSender, EventArgs eventArgs)
         {
-            frmExport frmexport_1 = new frmExport();
+            FrmExport frmexport_1 = new FrmExport();
             // Export gets the query text, not the rows already loaded here.
             frmexport_1.QuerySQL = msSQL;
-            frmexport_1.ISQuery = true;
+            frmexport_1.IsQuery = true;
             frmexport_1.ShowDialog(this);
         }
 
