@@ -1,0 +1,30 @@
+namespace ProjectZipCode.Properties
+{
+    /// <summary>
+    /// Strongly typed access to Properties/Resources.resx.
+    /// </summary>
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("ProjectZipCode.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap ajax_loader
+        {
+            get
+            {
+                return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ajax_loader");
+            }
+        }
+    }
+}
