@@ -1,3 +1,4 @@
+using System.Data;
 using System.IO;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
@@ -269,6 +270,33 @@ namespace ProjectZipCode
                 return text;
             }
             return null;
+        }
+
+        public bool UploadData(string session, string uploadID, DataTable table)
+        {
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            WebRequest request = WebRequest.Create(WebServerIP + "/UploadData?session=" + session + "&UploadID=" + uploadID);
+            request.Method = "POST";
+            request.ContentType = "text/xml";
+            Stream inStream = request.GetRequestStream();
+            table.WriteXml(inStream);
+            inStream.Close();
+            Stream outStream = request.GetResponse().GetResponseStream();
+            XmlDocument doc = new XmlDocument();
+            doc.Load(outStream);
+            // The answer is the number of rows received, or -1 on failure.
+            return doc.InnerText != "-1";
+        }
+
+        public DataSet GetResults(string session, string uploadID)
+        {
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            Stream outStream = WebRequest.Create(WebServerIP + "/GetResults?session=" + session + "&UploadID=" + uploadID).GetResponse().GetResponseStream();
+            DataSet ds = new DataSet();
+            ds.ReadXml(outStream);
+            return ds;
         }
     }
 }

@@ -45,18 +45,22 @@ namespace ProjectZipCode
 
         private void cmdImport_Click(object sender, EventArgs e)
         {
-            var dbConnect = new frmDBConnect();
-            dbConnect.ShowDialog(this);
-            if (dbConnect.bExit)
+            using (var dbConnect = new frmDBConnect())
             {
-                return;
+                dbConnect.ShowDialog(this);
+                if (dbConnect.bExit)
+                {
+                    return;
+                }
             }
-            var mapping = new FrmMapping();
-            mapping.ShowDialog(this);
-            // BContinue is true only when Continue saved the mapping.
-            if (!mapping.BContinue)
+            using (var mapping = new FrmMapping())
             {
-                return;
+                mapping.ShowDialog(this);
+                // BContinue is true only when Continue saved the mapping.
+                if (!mapping.BContinue)
+                {
+                    return;
+                }
             }
             Cursor.Current = Cursors.WaitCursor;
             int count = CreateWorkingDataset();
@@ -100,37 +104,49 @@ namespace ProjectZipCode
 
         private void cmdOnline_Click(object sender, EventArgs e)
         {
-            new XMLFrmMain().ShowDialog(this);
+            Open(new XMLFrmMain());
         }
 
         private void cmdQueryCounty_Click(object sender, EventArgs e)
         {
-            new FrmQueryCounty().ShowDialog(this);
+            Open(new FrmQueryCounty());
         }
 
         private void cmdQueryArea_Click(object sender, EventArgs e)
         {
-            new FrmDistrictReport().ShowDialog(this);
+            Open(new FrmDistrictReport());
         }
 
         private void cmdExport_Click(object sender, EventArgs e)
         {
-            new FrmExport().ShowDialog(this);
+            Open(new FrmExport());
         }
 
         private void cmdOfficial_Click(object sender, EventArgs e)
         {
-            new ReportOfficial().ShowDialog(this);
+            Open(new ReportOfficial());
         }
 
         private void cmdStrength_Click(object sender, EventArgs e)
         {
-            new ReportStrength().ShowDialog(this);
+            Open(new ReportStrength());
         }
 
         private void cmdOptions_Click(object sender, EventArgs e)
         {
-            new frmOptions().ShowDialog(this);
+            Open(new frmOptions());
+        }
+
+        /// <summary>
+        /// Shows a dialog and disposes it after: under Mono a dialog left to the garbage collector
+        /// with its owner can fail while it is cleaned up.
+        /// </summary>
+        private void Open(Form dialog)
+        {
+            using (dialog)
+            {
+                dialog.ShowDialog(this);
+            }
         }
 
         private void cmdExit_Click(object sender, EventArgs e)
