@@ -29,6 +29,7 @@ namespace ProjectZipCode.Tests
         private static readonly BlockingCollection<Action> UiWork = new BlockingCollection<Action>();
         private static readonly Thread UiThread = StartUiThread();
         private static Exception failure;
+        private static readonly List<Form> Shown = new List<Form>();
 
         private static Thread StartUiThread()
         {
@@ -44,6 +45,10 @@ namespace ProjectZipCode.Tests
 
         public static void Start()
         {
+            // Disposed on their own thread, as the program's Main does with its dialogs: under Mono
+            // a form finalized together with its owner can fail and end the process.
+            Run(() => Shown.ForEach(form => form.Dispose()));
+            Shown.Clear();
             string file = Path.Combine(Path.GetTempPath(), "pzc-test-" + Guid.NewGuid().ToString("N") + ".sdf");
             File.WriteAllBytes(file, new byte[0]);
             Program.PZCDatabaseConnection = new SqlCeConnection("Data Source=" + file + ";");
@@ -170,6 +175,7 @@ namespace ProjectZipCode.Tests
                     if (form.Visible)
                         form.Close();
                 });
+                Shown.Add(form);
                 form.ShowDialog();
             }, answer);
         }
