@@ -9,6 +9,7 @@ if [ -z "${DISPLAY:-}" ]; then
     for n in $(seq 90 99); do
         [ -e "/tmp/.X$n-lock" ] && continue
         Xvfb ":$n" -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
+        trap "kill $! 2>/dev/null" EXIT
         export DISPLAY=":$n"
         sleep 1
         break
