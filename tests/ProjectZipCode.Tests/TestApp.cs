@@ -152,16 +152,9 @@ namespace ProjectZipCode.Tests
             }
         }
 
-        public static string MessageText(Form messageBox)
+        private static string MessageText(Form messageBox)
         {
             return (string)MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(messageBox);
-        }
-
-        /// <summary>Clicks the message box button whose text is given, such as "Yes".</summary>
-        public static void Press(Form messageBox, string button)
-        {
-            var buttons = (Button[])MessageBoxForm.GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(messageBox);
-            buttons.First(b => b != null && b.Text.Replace("&", "") == button).PerformClick();
         }
 
         /// <summary>Shows form modally and runs act on it once it is shown, closing it afterwards.</summary>
