@@ -89,7 +89,9 @@ namespace ProjectZipCode
                 {
                     // An optional field left unmapped is stored empty.
                     Program.PoMapping.FieldMapping.TryGetValue(MappingKeys[i], out string column);
-                    command.Parameters.AddWithValue("@" + DatasetColumns[i], string.IsNullOrEmpty(column) ? "" : row[column].ToString().Trim());
+                    string value = string.IsNullOrEmpty(column) ? "" : row[column].ToString().Trim();
+                    // ZIP5 holds five characters: a ZIP+4 value keeps its first five.
+                    command.Parameters.AddWithValue("@" + DatasetColumns[i], DatasetColumns[i] == "ZIP5" && value.Length > 5 ? value.Substring(0, 5) : value);
                 }
                 command.ExecuteNonQuery();
                 command.Dispose();

@@ -3,6 +3,7 @@
 // Mono.Data.Sqlite: the .sdf named by "Data Source" is a SQLite file (see src/ldsout26.sql).
 using System.Data.Common;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
@@ -77,6 +78,22 @@ namespace System.Data.SqlServerCe
                 return before.EndsWith("'") || after.StartsWith("'") ? "||" : "+";
             });
         }
+
+        // SQLite names a column NAME:N where a nested join holds NAME twice; SQL Server Compact
+        // gives it the plain name wherever the result does not already hold that name.
+        private static readonly Regex RepeatSuffix = new Regex(@"^(.+):\d+$");
+
+        internal static string[] SqlServerNames(string[] names)
+        {
+            var result = (string[])names.Clone();
+            for (int i = 0; i < result.Length; i++)
+            {
+                Match match = RepeatSuffix.Match(result[i]);
+                if (match.Success && !result.Contains(match.Groups[1].Value, StringComparer.OrdinalIgnoreCase))
+                    result[i] = match.Groups[1].Value;
+            }
+            return result;
+        }
     }
 
     public sealed class SqlCeParameter
@@ -136,19 +153,27 @@ namespace System.Data.SqlServerCe
     public sealed class SqlCeDataReader : IDisposable
     {
         private readonly SqliteDataReader inner;
+        private readonly string[] names;
 
         internal SqlCeDataReader(SqliteDataReader inner)
         {
             this.inner = inner;
+            names = SqlCeCommand.SqlServerNames(Enumerable.Range(0, inner.FieldCount).Select(inner.GetName).ToArray());
         }
 
         public int FieldCount => inner.FieldCount;
         public object this[int ordinal] => inner[ordinal];
-        public object this[string name] => inner[name];
+        public object this[string name] => inner[Array.FindIndex(names, n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase))];
 
         public bool Read() => inner.Read();
 
-        public DataTable GetSchemaTable() => inner.GetSchemaTable();
+        public DataTable GetSchemaTable()
+        {
+            DataTable schema = inner.GetSchemaTable();
+            foreach (DataRow row in schema.Rows)
+                row["ColumnName"] = names[Convert.ToInt32(row["ColumnOrdinal"])];
+            return schema;
+        }
 
         public void Close() => inner.Close();
 
@@ -166,8 +191,13 @@ namespace System.Data.SqlServerCe
 
         public int Fill(DataTable dataTable)
         {
+            int count;
             using (var adapter = new SqliteDataAdapter(command.Bind()))
-                return adapter.Fill(dataTable);
+                count = adapter.Fill(dataTable);
+            string[] names = SqlCeCommand.SqlServerNames(dataTable.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
+            for (int i = 0; i < names.Length; i++)
+                dataTable.Columns[i].ColumnName = names[i];
+            return count;
         }
     }
 }

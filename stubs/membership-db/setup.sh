@@ -152,7 +152,7 @@ CREATE TABLE public.members (
 );
 INSERT INTO public.members (id, fname, mname, lname, phone, streetaddress, address2, city, state, zipcode) VALUES
     (1001, 'Mary',    'A', 'Jensen',   '801-555-0101', '125 S Main St',        NULL,       'Salt Lake City', 'UT', '84101'),
-    (1002, 'Robert',  'L', 'Christie', '801-555-0102', '480 N University Ave', 'Apt 12',   'Provo',          'UT', '84601'),
+    (1002, 'Robert',  'L', 'Christie', '801-555-0102', '480 N University Ave', 'Apt 12',   'Provo',          'UT', '84601-1234'),
     (1003, 'Linda',   NULL,'Hansen',   '801-555-0103', '55 W Center St',       NULL,       'Bountiful',      'UT', '84010'),
     (1004, 'James',   'T', 'Walker',   '208-555-0104', '700 W Jefferson St',   'Suite 200','Boise',          'ID', '83702'),
     (1005, 'Patricia',NULL,'Olsen',    '208-555-0105', '1210 12th Ave S',      NULL,       'Nampa',          'ID', '83651'),

@@ -204,7 +204,8 @@ namespace ProjectZipCode.Tests
             DataTable shown = ShownReport(TestApp.Create(() => new ReportStrength()));
             Assert.Equal(21, shown.Rows.Count);
             DataRow first = shown.Rows[0];
-            Assert.Equal("ID-SH-01|Idaho|State House", first["DISTRICTCODE"] + "|" + first["FullName"] + "|" + first["Leveltext"]);
+            Assert.Equal("ID-SH-01|16|Idaho|State House", first["DISTRICTCODE"] + "|" + first["STATE"] + "|" + first["FullName"] + "|" + first["Leveltext"]);
+            Assert.All(shown.Rows.Cast<DataRow>(), row => Assert.Contains(row["STATE"].ToString(), new[] { "16", "32", "49" }));
         }
 
         [Fact]
