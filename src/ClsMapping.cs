@@ -36,7 +36,7 @@ namespace ProjectZipCode
         {
             try
             {
-                SqlCeCommand cmd = Program.PZCDatabaseConnection.CreateCommand();
+                using SqlCeCommand cmd = Program.PZCDatabaseConnection.CreateCommand();
 
                 string CommandText = "update AppSettings set ClientImported = @ClientImported,\r\n" +      
                                                             "                UploadID = @UploadID,\r\n" +
@@ -65,7 +65,8 @@ namespace ProjectZipCode
                 cmd.Parameters.Add("@ClientTableName", SqlDbType.NVarChar, 500).Value = ClientTableName;
                 cmd.Parameters.Add("@ClientConnectionString", SqlDbType.NVarChar, 200).Value = ClientConnectionString;
                 cmd.Parameters.Add("@Email", SqlDbType.NVarChar, 200).Value = Email;
-                cmd.Parameters.Add("@Password", SqlDbType.NVarChar, 200).Value = Password;
+                // The password is kept in memory only: the file gets none.
+                cmd.Parameters.Add("@Password", SqlDbType.NVarChar, 200).Value = "";
                 cmd.Parameters.Add("@WebServiceFolder", SqlDbType.NVarChar, 200).Value = msWebServiceFolder;
                 cmd.Parameters.Add("@PZCWebsiteFolder", SqlDbType.NVarChar, 200).Value = msPZCWebsiteFolder;
                 cmd.Parameters.Add("@PZCURL", SqlDbType.NVarChar, 200).Value = PZCURL;
@@ -74,9 +75,9 @@ namespace ProjectZipCode
                 cmd.Dispose();
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                MessageBox.Show("Failed to connect to data source");
+                MessageBox.Show("Failed to save the settings: " + ex.Message);
             }
         }
         

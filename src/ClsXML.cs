@@ -45,7 +45,7 @@ namespace ProjectZipCode
             
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/Getuserinfo?session=" + session).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServerIP + "/Getuserinfo?session=" + session).GetResponse().GetResponseStream();
             UsersDOM.Load(outStream);
         }
         public void GetOrgs(string session)
@@ -53,7 +53,7 @@ namespace ProjectZipCode
             XmlNodeList rowList = null;
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/GetOrgs?session=" + session).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServerIP + "/GetOrgs?session=" + session).GetResponse().GetResponseStream();
             OrgsDOM.Load(outStream);
             rowList = OrgsDOM.DocumentElement.ChildNodes;
             NumOrgs = rowList.Count;
@@ -62,7 +62,7 @@ namespace ProjectZipCode
         {
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/Getcuidlist?session=" + session + "&name="+name).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServerIP + "/Getcuidlist?session=" + session + "&name=" + WebUtility.UrlEncode(name)).GetResponse().GetResponseStream();
             OrgsCUIDDOM.Load(outStream);
         }
         
@@ -71,7 +71,7 @@ namespace ProjectZipCode
             XmlDocument XmlDoc = new XmlDocument();
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/sendPassword?email=" + email).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServerIP + "/sendPassword?email=" + WebUtility.UrlEncode(email)).GetResponse().GetResponseStream();
             XmlDoc.Load(outStream);
             if (XmlDoc.InnerText.ToLower() == "false")
                 return false;
@@ -82,12 +82,26 @@ namespace ProjectZipCode
         {
             return sslPolicyErrors == SslPolicyErrors.None;
         }
+
+        /// <summary>
+        /// Sends the fields (name=value pairs, values URL-encoded) in the body of a form post, so
+        /// that a password stays out of the URL, and returns the answer.
+        /// </summary>
+        private Stream Post(string method, string fields)
+        {
+            WebRequest request = WebRequest.Create(WebServerIP + "/" + method);
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded";
+            using (var writer = new StreamWriter(request.GetRequestStream()))
+                writer.Write(fields);
+            return request.GetResponse().GetResponseStream();
+        }
         
         public bool Test(string text)
         {
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/Test?text=" + text).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServerIP + "/Test?text=" + text).GetResponse().GetResponseStream();
             XmlDocument doc = new XmlDocument();
             doc.Load(outStream);
             var val = doc.InnerText;
@@ -101,7 +115,7 @@ namespace ProjectZipCode
         {
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create( string.Format( "{0}/UploadStatus?session={1}&UploadID={2}", 
+            using Stream outStream = WebRequest.Create( string.Format( "{0}/UploadStatus?session={1}&UploadID={2}", 
                                                                  WebServerIP, 
                                                                  session, 
                                                                  uploadID ) ).GetResponse().GetResponseStream();
@@ -117,7 +131,7 @@ namespace ProjectZipCode
             bool bReturn;
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/Login?email=" + email + "&password=" + password).GetResponse().GetResponseStream();
+            using Stream outStream = Post("Login", "email=" + WebUtility.UrlEncode(email) + "&password=" + WebUtility.UrlEncode(password));
             XmlDocument XmlDoc = new XmlDocument();
             XmlDoc.Load(outStream);
             string sTemp = XmlDoc.InnerText;
@@ -141,37 +155,37 @@ namespace ProjectZipCode
         public bool UpdateUser(string session, string email, string firstName, string middleName, string lastName, string title, string workPhone, string organization)
         {
             XmlDocument XmlDoc = new XmlDocument();
-            string urlRequest = "?session=" + session + "&Email=" + email
-                                                + "&FirstName=" + firstName
-                                                + "&MiddleName=" + middleName
-                                                + "&LastName=" + lastName
-                                                + "&Title=" + title
-                                                + "&WorkPhone=" + workPhone
-                                                + "&Organization=" + organization;
+            string urlRequest = "?session=" + session + "&Email=" + WebUtility.UrlEncode(email)
+                                                + "&FirstName=" + WebUtility.UrlEncode(firstName)
+                                                + "&MiddleName=" + WebUtility.UrlEncode(middleName)
+                                                + "&LastName=" + WebUtility.UrlEncode(lastName)
+                                                + "&Title=" + WebUtility.UrlEncode(title)
+                                                + "&WorkPhone=" + WebUtility.UrlEncode(workPhone)
+                                                + "&Organization=" + WebUtility.UrlEncode(organization);
 
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/Updateuser" + urlRequest).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServerIP + "/Updateuser" + urlRequest).GetResponse().GetResponseStream();
             XmlDoc.Load(outStream);
-            return true;
+            return XmlDoc.InnerText.ToLower() != "false";
         }
 
         public string AddUser(string email, string password, string firstName, string middleName, string LastName, string title, string workPhone, string organization)
         {
             string sReturn;
             XmlDocument XmlDoc = new XmlDocument();
-            string urlRequest = "?Email=" + email
-                                + "&Password=" + password
-                                + "&FirstName=" + firstName
-                                + "&MiddleName=" + middleName
-                                + "&LastName=" + LastName
-                                + "&Title=" + title
-                                + "&WorkPhone=" + workPhone
-                                + "&Organization=" + organization;
+            string urlRequest = "Email=" + WebUtility.UrlEncode(email)
+                                + "&Password=" + WebUtility.UrlEncode(password)
+                                + "&FirstName=" + WebUtility.UrlEncode(firstName)
+                                + "&MiddleName=" + WebUtility.UrlEncode(middleName)
+                                + "&LastName=" + WebUtility.UrlEncode(LastName)
+                                + "&Title=" + WebUtility.UrlEncode(title)
+                                + "&WorkPhone=" + WebUtility.UrlEncode(workPhone)
+                                + "&Organization=" + WebUtility.UrlEncode(organization);
 
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/AddUser" + urlRequest).GetResponse().GetResponseStream();
+            using Stream outStream = Post("AddUser", urlRequest);
             XmlDoc.Load(outStream);
             switch (XmlDoc.InnerText) {
                 case "ERROR":
@@ -200,26 +214,26 @@ namespace ProjectZipCode
             XmlDocument XmlDoc = new XmlDocument();
             if (league == "-1" || string.IsNullOrEmpty(league)) league = "0";
             string urlRequest = "?session=" + session + "&OrgID=" + orgID
-                                + "&Name=" + name
-                                + "&Addr1=" + addr1
-                                + "&Addr2=" + addr2
-                                + "&City=" + city
-                                + "&State=" + state
-                                + "&Zipcode=" + zipcode
-                                + "&Country=" + country
-                                + "&WorkPhone=" + workPhone
-                                + "&FAX=" + fax
-                                + "&URL=" + url
+                                + "&Name=" + WebUtility.UrlEncode(name)
+                                + "&Addr1=" + WebUtility.UrlEncode(addr1)
+                                + "&Addr2=" + WebUtility.UrlEncode(addr2)
+                                + "&City=" + WebUtility.UrlEncode(city)
+                                + "&State=" + WebUtility.UrlEncode(state)
+                                + "&Zipcode=" + WebUtility.UrlEncode(zipcode)
+                                + "&Country=" + WebUtility.UrlEncode(country)
+                                + "&WorkPhone=" + WebUtility.UrlEncode(workPhone)
+                                + "&FAX=" + WebUtility.UrlEncode(fax)
+                                + "&URL=" + WebUtility.UrlEncode(url)
                                 + "&league=" + league
-                                + "&cuid=" + cuid
+                                + "&cuid=" + WebUtility.UrlEncode(cuid)
                                 ;
 
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/UpdateOrg" + urlRequest).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServerIP + "/UpdateOrg" + urlRequest).GetResponse().GetResponseStream();
             XmlDoc.Load(outStream);
 
-            return true;
+            return XmlDoc.InnerText.ToLower() != "false";
 
 
         }
@@ -228,24 +242,24 @@ namespace ProjectZipCode
             XmlDocument XmlDoc = new XmlDocument();
             if (league == "-1" | string.IsNullOrEmpty(league)) league = "0";
             string urlRequest = "?session=" + session
-                                + "&Name=" + name
-                                + "&Addr1=" + addr1
-                                + "&Addr2=" + addr2
-                                + "&City=" + city
-                                + "&State=" + state
-                                + "&Zipcode=" + zipcode
-                                + "&Country=" + country
-                                + "&WorkPhone=" + workPhone
-                                + "&FAX=" + fax
-                                + "&URL=" + url
+                                + "&Name=" + WebUtility.UrlEncode(name)
+                                + "&Addr1=" + WebUtility.UrlEncode(addr1)
+                                + "&Addr2=" + WebUtility.UrlEncode(addr2)
+                                + "&City=" + WebUtility.UrlEncode(city)
+                                + "&State=" + WebUtility.UrlEncode(state)
+                                + "&Zipcode=" + WebUtility.UrlEncode(zipcode)
+                                + "&Country=" + WebUtility.UrlEncode(country)
+                                + "&WorkPhone=" + WebUtility.UrlEncode(workPhone)
+                                + "&FAX=" + WebUtility.UrlEncode(fax)
+                                + "&URL=" + WebUtility.UrlEncode(url)
                                 + "&league=" + league
-                                + "&cuid=" + cuid
+                                + "&cuid=" + WebUtility.UrlEncode(cuid)
                                 ;
 
 
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/AddOrg" + urlRequest).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServerIP + "/AddOrg" + urlRequest).GetResponse().GetResponseStream();
             XmlDoc.Load(outStream);
             if (XmlDoc.InnerText != "-1")
             {
@@ -260,8 +274,8 @@ namespace ProjectZipCode
         {
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/AddUploadTrans?" + "session=" + session + "&OrgID=" + orgID
-                                                      + "&version=" + Application.ProductVersion + "&email=" + email).GetResponse().GetResponseStream(); 
+            using Stream outStream = WebRequest.Create(WebServerIP + "/AddUploadTrans?" + "session=" + session + "&OrgID=" + orgID
+                                                      + "&version=" + Application.ProductVersion + "&email=" + WebUtility.UrlEncode(email)).GetResponse().GetResponseStream(); 
             XmlDocument doc = new XmlDocument();
             doc.Load(outStream);
             var text = doc.InnerText;
@@ -282,7 +296,7 @@ namespace ProjectZipCode
             Stream inStream = request.GetRequestStream();
             table.WriteXml(inStream);
             inStream.Close();
-            Stream outStream = request.GetResponse().GetResponseStream();
+            using Stream outStream = request.GetResponse().GetResponseStream();
             XmlDocument doc = new XmlDocument();
             doc.Load(outStream);
             // The answer is the number of rows received, or -1 on failure.
@@ -293,7 +307,7 @@ namespace ProjectZipCode
         {
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            Stream outStream = WebRequest.Create(WebServerIP + "/GetResults?session=" + session + "&UploadID=" + uploadID).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServerIP + "/GetResults?session=" + session + "&UploadID=" + uploadID).GetResponse().GetResponseStream();
             DataSet ds = new DataSet();
             ds.ReadXml(outStream);
             return ds;

@@ -123,13 +123,13 @@ namespace ProjectZipCode
 			// This order and the blank-row filter decide each league's combo index, and that index
 			// is what gets saved, so changing either shifts saved leagues.
 			string SQLQuery = "SELECT * FROM Leagues order by id ";
-			SqlCeCommand SQLCmd = new SqlCeCommand
+			using SqlCeCommand SQLCmd = new SqlCeCommand
 			{
 				CommandText = SQLQuery,
 				CommandType = System.Data.CommandType.Text,
 				Connection = Program.PZCDatabaseConnection
 			};
-			SqlCeDataReader sqlreader = SQLCmd.ExecuteReader();
+			using SqlCeDataReader sqlreader = SQLCmd.ExecuteReader();
             Application.DoEvents();
 
             while (sqlreader.Read())
@@ -161,9 +161,11 @@ namespace ProjectZipCode
             }
 
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-			AddOrg();
+			bool added = AddOrg();
             System.Windows.Forms.Cursor.Current = Cursors.Default;
-            Close();
+            // On a failure the dialog stays open with what was entered.
+            if (added)
+                Close();
 		}
 
 		private void CmdUpdate_Click(object sender, EventArgs e)
@@ -218,15 +220,18 @@ namespace ProjectZipCode
 			}
         }  
 
-		public void AddOrg()
+		public bool AddOrg()
 		{
-			// "-1" from AddOrg means failure; the org list is reloaded only on success.
+			// null from AddOrg means failure; the org list is reloaded only on success.
 			if (Program.ClsXml.AddOrg(Program.ClsXml.Session, lblname.Text, txtadd1.Text,
 				txtadd2.Text, txtcity.Text, txtstate.Text, txtZip.Text, "", txtPhone.Text, "", TxtUrl.Text,
-				Convert.ToString(CboLeagues.SelectedIndex), lblcuid.Text) != "-1")
+				Convert.ToString(CboLeagues.SelectedIndex), lblcuid.Text) != null)
 			{
 				Program.ClsXml.GetOrgs(Program.ClsXml.Session);
+				return true;
 			}
+			MessageBox.Show("PZC Online did not add the credit union.");
+			return false;
 		}
 
 		protected override void Dispose(bool disposing)

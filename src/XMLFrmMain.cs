@@ -39,11 +39,11 @@ namespace ProjectZipCode
             {
                 if (!Program.PoMapping.ClientUploaded)
                 {
-                    var loginForm = new XMLFrmLogin();
+                    using var loginForm = new XMLFrmLogin();
                     loginForm.ShowDialog(this);
                     if (Program.ClsXml.LoginSucceeded)
                     {
-                        var orgInfoForm = new XMLFrmOrgInfo();
+                        using var orgInfoForm = new XMLFrmOrgInfo();
                         orgInfoForm.ShowDialog(this);
                         // Checked again after the org dialog; the buttons appear only if login
                         // still holds.
@@ -153,7 +153,7 @@ namespace ProjectZipCode
 
         private void CmdLogin_Click(object sender, EventArgs e)
         {
-            var form = new XMLFrmLogin();
+            using var form = new XMLFrmLogin();
             form.ShowDialog(this);
             UpdateLogin();
             Refresh();
@@ -161,13 +161,13 @@ namespace ProjectZipCode
 
         private void CmdEditUser_Click(object sender, EventArgs e)
         {
-            var form = new XMLFrmUserInfo();
+            using var form = new XMLFrmUserInfo();
             form.ShowDialog(this);
         }
 
         private void CmdEditOrgs_Click(object sender, EventArgs e)
         {
-            var form = new XMLFrmOrgInfo();
+            using var form = new XMLFrmOrgInfo();
             form.ShowDialog(this);
         }
 
@@ -185,7 +185,7 @@ namespace ProjectZipCode
 
         private void CmdDownload_Click(object sender, EventArgs e)
         {
-            var form = new FrmDownload();
+            using var form = new FrmDownload();
             form.ShowDialog(this);
             UpdateLogin();
             Close();

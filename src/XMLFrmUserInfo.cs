@@ -73,9 +73,11 @@ namespace ProjectZipCode
         {
             if (EditMode)
             {
-                Program.ClsXml.UpdateUser(Program.ClsXml.Session, txtEmail.Text, txtFirstName.Text, txtMiddleName.Text,
-                    txtLastName.Text, txtTitle.Text, txtWorkPhone.Text, txtOrganization.Text);
-                Close();
+                if (Program.ClsXml.UpdateUser(Program.ClsXml.Session, txtEmail.Text, txtFirstName.Text, txtMiddleName.Text,
+                    txtLastName.Text, txtTitle.Text, txtWorkPhone.Text, txtOrganization.Text))
+                    Close();
+                else
+                    MessageBox.Show("PZC Online did not save the changes.");
                 return;
             }
             switch (Program.ClsXml.AddUser(txtEmail.Text, txtPassword.Text, txtFirstName.Text, txtMiddleName.Text,

@@ -252,7 +252,7 @@ namespace ProjectZipCode
 			try
 			{
 				
-				SqlCeCommand dcmd = Program.PZCDatabaseConnection.CreateCommand();
+				using SqlCeCommand dcmd = Program.PZCDatabaseConnection.CreateCommand();
 
 				// There is no WHERE clause, so every row in AppSettings receives the same values,
 				// while GetAppSettings reads only the first row.
@@ -283,7 +283,8 @@ namespace ProjectZipCode
 				dcmd.Parameters.Add("@ClientTableName", SqlDbType.NVarChar, 500).Value = msClientTableName;
 				dcmd.Parameters.Add("@ClientConnectionString", SqlDbType.NVarChar, 200).Value = msClientConnectionString;
 				dcmd.Parameters.Add("@Email", SqlDbType.NVarChar, 200).Value = msEmail;
-				dcmd.Parameters.Add("@Password", SqlDbType.NVarChar, 200).Value = msPassword;
+				// The password is kept in memory only: the file gets none.
+				dcmd.Parameters.Add("@Password", SqlDbType.NVarChar, 200).Value = "";
 				dcmd.Parameters.Add("@WebServiceFolder", SqlDbType.NVarChar, 200).Value = msWebServiceFolder;
 				dcmd.Parameters.Add("@PZCWebsiteFolder", SqlDbType.NVarChar, 200).Value = msPZCWebsiteFolder;
 				dcmd.Parameters.Add("@PZCURL", SqlDbType.NVarChar, 200).Value = msPZCURL;
@@ -294,11 +295,10 @@ namespace ProjectZipCode
 
 				dcmd.Dispose();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				// Any failure is reported as a connection failure and nothing is rethrown, so
-				// callers cannot tell whether the save happened.
-				MessageBox.Show("Failed to connect to data source");
+				// Nothing is rethrown: the message tells the user that the save failed.
+				MessageBox.Show("Failed to save the settings: " + ex.Message);
 			}
 
 
@@ -320,8 +320,8 @@ namespace ProjectZipCode
 				if (dr != null)
 				{
 					// Bit columns convert to "True" or "False". A NULL gives an empty string,
-					// bool.Parse throws, and the fields after it keep their earlier values.
-					mbDataFieldsMapped = bool.Parse(dr["DataFieldsMapped"].ToString());
+					// which reads as false.
+					bool.TryParse(dr["DataFieldsMapped"].ToString(), out mbDataFieldsMapped);
 
 					if (dr["UploadID"] != null)
 					{
@@ -330,11 +330,11 @@ namespace ProjectZipCode
 						mbUploadID = dr["UploadID"].ToString();
 					}
 
-					mbRegistered = bool.Parse(dr["Registered"].ToString());
-					mbApplicationLocked = bool.Parse(dr["ApplicationLocked"].ToString());
-					mbClientUploaded = bool.Parse(dr["ClientUploaded"].ToString());
-					mbClientDownloaded = bool.Parse(dr["ClientDownloaded"].ToString());
-					mbClientImported = bool.Parse(dr["ClientImported"].ToString());
+					bool.TryParse(dr["Registered"].ToString(), out mbRegistered);
+					bool.TryParse(dr["ApplicationLocked"].ToString(), out mbApplicationLocked);
+					bool.TryParse(dr["ClientUploaded"].ToString(), out mbClientUploaded);
+					bool.TryParse(dr["ClientDownloaded"].ToString(), out mbClientDownloaded);
+					bool.TryParse(dr["ClientImported"].ToString(), out mbClientImported);
 					msClientTableName = dr["ClientTableName"].ToString() ?? "";
 					msClientConnectionString = dr["ClientConnectionString"].ToString() ?? "";
 					msEmail = dr["Email"].ToString() ?? "";

@@ -279,7 +279,11 @@ class Handler(BaseHTTPRequestHandler):
     def serve(self, body):
         url = urllib.parse.urlsplit(self.path)
         q = {}
-        for k, v in urllib.parse.parse_qs(url.query, keep_blank_values=True).items():
+        query = url.query
+        # A form post (Login, AddUser) carries its fields in the body, as ASP.NET's HttpPost does.
+        if body and self.headers.get("Content-Type", "").startswith("application/x-www-form-urlencoded"):
+            query += "&" + body.decode("utf-8")
+        for k, v in urllib.parse.parse_qs(query, keep_blank_values=True).items():
             q.setdefault(k.lower(), v[0])
         ans = None
         if url.path.lower().startswith(PREFIX.lower()):
@@ -287,7 +291,7 @@ class Handler(BaseHTTPRequestHandler):
                 ans = handle(url.path[len(PREFIX):].strip("/"), q, body)
         code = 200 if ans is not None else 404
         data = (ans if ans is not None else "Not found").encode("utf-8")
-        log("%s %s -> %d %s" % (self.command, url.path, code, (ans or "").split("?>", 1)[-1][:70]))
+        log("%s %s -> %d %s" % (self.command, self.path, code, (ans or "").split("?>", 1)[-1][:70]))
         self.send_response(code)
         self.send_header("Content-Type", "text/xml; charset=utf-8" if ans is not None else "text/plain")
         self.send_header("Content-Length", str(len(data)))

@@ -15,7 +15,8 @@ namespace ProjectZipCode.Tests
     /// </summary>
     public class OnlineJobTests
     {
-        private const string Password = "secret1";
+        // Characters that a URL query would cut or change.
+        private const string Password = "se&cret #1+";
 
         public OnlineJobTests()
         {
@@ -87,7 +88,7 @@ namespace ProjectZipCode.Tests
         }
 
         [Fact]
-        public void NewUserRegistersFromTheLoginFormAndLogsInAgainWithTheSavedSettings()
+        public void NewUserRegistersFromTheLoginFormAndLogsInAgainWithTheSavedEmail()
         {
             string email = NewEmail();
             var login = TestApp.Create(() => new XMLFrmLogin());
@@ -108,7 +109,8 @@ namespace ProjectZipCode.Tests
             Assert.True(closed);
             Assert.True(Program.ClsXml.LoginSucceeded);
             var saved = new ClsMapping();
-            Assert.Equal(email + "|" + Password + "|True", saved.Email + "|" + saved.Password + "|" + saved.Registered);
+            Assert.Equal(email + "||True", saved.Email + "|" + saved.Password + "|" + saved.Registered);
+            Assert.Equal("", TestApp.Query("Select Password From AppSettings").Rows[0][0]);
 
             Program.PoMapping = saved;
             Program.ClsXml = new ClsXML();
@@ -116,11 +118,15 @@ namespace ProjectZipCode.Tests
             TestApp.Show(login, () =>
             {
                 Assert.Equal(email, login.txtEmail.Text);
+                login.txtPassword.Text = Password;
                 closed = ClickCloses(login.CmdLogin);
             });
             Assert.True(closed);
             Assert.True(Program.ClsXml.LoginSucceeded);
             Assert.NotEmpty(Program.ClsXml.Session);
+            // The service's log holds each request's URL: none of this user's holds a password.
+            string log = Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".pzcserv", "pzcserv.log");
+            Assert.DoesNotContain(File.ReadAllLines(log), line => line.Contains(email.Substring(0, 36)) && line.ToLower().Contains("password="));
         }
 
         [Fact]
@@ -192,7 +198,7 @@ namespace ProjectZipCode.Tests
             {
                 Assert.False(info.txtPassword.Visible);
                 Assert.Equal(email + "|Ann|Young|Manager", info.txtEmail.Text + "|" + info.txtFirstName.Text + "|" + info.txtLastName.Text + "|" + info.txtTitle.Text);
-                info.txtTitle.Text = "Treasurer";
+                info.txtTitle.Text = "R&D #2 Treasurer";
                 Assert.True(ClickCloses(info.CmdSave));
             });
             Program.ClsXml = new ClsXML();
@@ -200,7 +206,7 @@ namespace ProjectZipCode.Tests
             info = TestApp.Create(() => new XMLFrmUserInfo());
             string title = null;
             TestApp.Show(info, () => title = info.txtTitle.Text);
-            Assert.Equal("Treasurer", title);
+            Assert.Equal("R&D #2 Treasurer", title);
         }
 
         [Fact]
@@ -312,6 +318,8 @@ namespace ProjectZipCode.Tests
                 Button button = (dialog as XMLFrmLogin)?.CmdLogin ?? (dialog as FrmDownload)?.CmdDownload;
                 if (button == null)
                     return false;
+                if (dialog is XMLFrmLogin login)
+                    login.txtPassword.Text = Password;
                 if (!ClickCloses(button))
                     dialog.Close();
                 return true;
