@@ -88,14 +88,14 @@ namespace ProjectZipCode
 
 			string sql = "SELECT Distinct States.fullname, states.state FROM States INNER JOIN LDCODE ON States.Statenum = LDCODE.STATE order by States.fullname";
 
-			SqlCeCommand command = new SqlCeCommand
+			using SqlCeCommand command = new SqlCeCommand
 			{
 				CommandText = sql,
 				CommandType = CommandType.Text,
 				Connection = Program.PZCDatabaseConnection,
 
 			};
-			SqlCeDataReader dataReader = command.ExecuteReader();
+			using SqlCeDataReader dataReader = command.ExecuteReader();
 			Application.DoEvents();
 
 			while (dataReader.Read())
@@ -188,14 +188,14 @@ namespace ProjectZipCode
 
 				string sql = "Select LDCODE.districtcode, LDCODE.name,states.state FROM States INNER JOIN LDCODE ON States.Statenum = LDCODE.STATE where " + sLevels + " and " + sWhere + " order by LDCODE.districtcode asc";
 
-				SqlCeCommand command = new SqlCeCommand
+				using SqlCeCommand command = new SqlCeCommand
 				{
 					CommandText = sql,
 					CommandType = CommandType.Text,
 					Connection = Program.PZCDatabaseConnection
 				};
 
-				SqlCeDataReader dataReader = command.ExecuteReader();
+				using SqlCeDataReader dataReader = command.ExecuteReader();
 				Application.DoEvents();
 
 				while (dataReader.Read())
@@ -311,7 +311,7 @@ namespace ProjectZipCode
 			}
 
 			GenerateSQL();
-			ReportByDistrict ReportByDistrict = new ReportByDistrict
+			using ReportByDistrict ReportByDistrict = new ReportByDistrict
 			{
 				SQL = msSQL
 			};

@@ -58,12 +58,12 @@ namespace ProjectZipCode
             // Each row must provide queryname for display and query for the SQL text.
             var sql = "SELECT * from querys order by queryname";
 
-            var cmd = new SqlCeCommand();
+            using var cmd = new SqlCeCommand();
             cmd.CommandText = sql;
             cmd.CommandType = CommandType.Text;
             cmd.Connection = Program.PZCDatabaseConnection;
 
-            SqlCeDataReader DR = cmd.ExecuteReader();
+            using SqlCeDataReader DR = cmd.ExecuteReader();
             System.Windows.Forms.Application.DoEvents();
             
             while (DR.Read())
@@ -278,6 +278,9 @@ namespace ProjectZipCode
                     break;
             }
 
+            // The save dialog has confirmed any overwrite; a sheet left in an old workbook would
+            // make Create Table fail.
+            File.Delete(file);
             OleDbConnection objConn = new OleDbConnection(_connectionString);
             objConn.Open();
 
@@ -309,8 +312,8 @@ namespace ProjectZipCode
                 // LastIndexOf returns -1, and Remove throws ArgumentOutOfRangeException.
                 ifield = ifield.Remove(ifield.LastIndexOf(','), 1);
                 // The same list with the type word stripped serves as the INSERT column list, e.g.
-                // "[Zip] , [City] ". Its order matches the ? placeholders.
-                var imField = ifield.Replace("Text", "");
+                // "[Zip], [City] ". Its order matches the ? placeholders.
+                var imField = ifield.Replace("] Text", "]");
 
                 // The sheet table is always named "out". With HDR=YES its first row holds the
                 // column names.
@@ -354,8 +357,8 @@ namespace ProjectZipCode
 
         private void ExportToCSVFile(string query, ref string file)
         {
-            var cmd = new SqlCeCommand(query, Program.PZCDatabaseConnection);
-            var dr = cmd.ExecuteReader();
+            using var cmd = new SqlCeCommand(query, Program.PZCDatabaseConnection);
+            using var dr = cmd.ExecuteReader();
             DataTable dtSchemaTable = dr.GetSchemaTable();
 
             // Overwrites any existing file and writes in the system's default ANSI code page.

@@ -40,11 +40,14 @@ namespace ProjectZipCode
             System.Data.Odbc.OdbcConnection oCon;
             System.Data.DataTable dt;
             oCon = new System.Data.Odbc.OdbcConnection() { ConnectionString = ConnectionString };
-            oCon.Open();
-            // The restrictions are catalog, schema, table and column. A null leaves that part
-            // unfiltered, so all columns of TableName are returned.
-            string[] restrictions = new string[4] { null, null, TableName, null };
-            dt = oCon.GetSchema("Columns", restrictions);
+            using (oCon)
+            {
+                oCon.Open();
+                // The restrictions are catalog, schema, table and column. A null leaves that part
+                // unfiltered, so all columns of TableName are returned.
+                string[] restrictions = new string[4] { null, null, TableName, null };
+                dt = oCon.GetSchema("Columns", restrictions);
+            }
             // Each list is cleared first so that reloading does not duplicate the entries.
             cboID.Items.Clear();
             cboFirst.Items.Clear();
@@ -104,9 +107,9 @@ namespace ProjectZipCode
                     // The "NAME" part is removed so that only the rest of the column name is
                     // tested for letters. For example, "LNAME" leaves "L" and goes to Last, and
                     // "FNAME" leaves "F" and goes to First. A remainder that holds both letters
-                    // fills both boxes.
+                    // fills both boxes; "MIDDLE" goes to Middle only.
                     s = s.Replace("NAME", "");
-                    if (s.Contains("L") && (cboLast.SelectedIndex == -1))
+                    if (s.Contains("L") && !s.Contains("MI") && (cboLast.SelectedIndex == -1))
                     {
                         cboLast.SelectedIndex = i;
                     }
@@ -261,7 +264,7 @@ namespace ProjectZipCode
 
         void CmdExit_Click(System.Object sender, System.EventArgs e)
         {
-            BExit = false;
+            BExit = true;
             Close();
         }
     }

@@ -124,13 +124,13 @@ public class FrmQueryCounty : Form
     {
         lstState.BeginUpdate();
         string cmdText = "SELECT Distinct States.fullname, states.state FROM States INNER JOIN LDCODE ON States.Statenum = LDCODE.STATE order by States.fullname";
-        var sqlCeCommand = new System.Data.SqlServerCe.SqlCeCommand
+        using var sqlCeCommand = new System.Data.SqlServerCe.SqlCeCommand
         {
             CommandText = cmdText,
             CommandType = System.Data.CommandType.Text,
             Connection = Program.PZCDatabaseConnection
         };
-        var sqlCeDataReader = sqlCeCommand.ExecuteReader();
+        using var sqlCeDataReader = sqlCeCommand.ExecuteReader();
         // Lets the form repaint while the reader is consumed.
         Application.DoEvents();
         while (sqlCeDataReader.Read())
@@ -267,13 +267,14 @@ public class FrmQueryCounty : Form
             GenerateCountySQL();
             // The viewer is modal, and this form keeps its selections, so the user can adjust them
             // and run the query again.
-            new frmView
+            using var view = new frmView
             {
                 SQL = msSQL,
                 QueryType = "County",
                 SortBy = cboSortBy.Text ?? "",
                 Querylist = msQueryList
-            }.ShowDialog(this);
+            };
+            view.ShowDialog(this);
             RefreshForm();
         }
     }
@@ -305,7 +306,7 @@ public class FrmQueryCounty : Form
                 }
             }
             string cmdText = "Select Distinct COUNTYNAME, censuscode,state From ldsout1 Where " + str1 + " order by state,countyname";
-            var sqlCeCommand = new System.Data.SqlServerCe.SqlCeCommand
+            using var sqlCeCommand = new System.Data.SqlServerCe.SqlCeCommand
             {
                 CommandText = cmdText,
                 CommandType = System.Data.CommandType.Text,
@@ -313,7 +314,7 @@ public class FrmQueryCounty : Form
             };
             for (int p = 0; p < stateCodes.Count; ++p)
                 sqlCeCommand.Parameters.AddWithValue("@p" + p, stateCodes[p]);
-            var sqlCeDataReader = sqlCeCommand.ExecuteReader();
+            using var sqlCeDataReader = sqlCeCommand.ExecuteReader();
             Application.DoEvents();
             while (sqlCeDataReader.Read())
             {

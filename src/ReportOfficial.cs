@@ -34,11 +34,11 @@ namespace ProjectZipCode
                 TotalsBindingSource.DataSource = TABLE;
                 reportViewer1.RefreshReport();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 // Any failure, including a bad query, lands here, and the report is then never
                 // refreshed.
-                MessageBox.Show("Failed to connect to data source");
+                MessageBox.Show("Failed to load the report: " + ex.Message);
             }
         }
 

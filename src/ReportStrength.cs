@@ -30,7 +30,7 @@ namespace ProjectZipCode
             }
             catch (Exception error)
             {
-                MessageBox.Show("Failed to connect to data source");
+                MessageBox.Show("Failed to load the report: " + error.Message);
             }
 
         }

@@ -88,11 +88,11 @@ namespace ProjectZipCode
 
             try
             {
-                SqlCeCommand SQLCe = new SqlCeCommand();
+                using SqlCeCommand SQLCe = new SqlCeCommand();
                 SQLCe.CommandText = "Select * From ODBCDrivers Where ActiveStatus = 1 Order By ListName";
                 SQLCe.CommandType = CommandType.Text;
                 SQLCe.Connection = Program.PZCDatabaseConnection;
-                SqlCeDataReader DR = SQLCe.ExecuteReader();
+                using SqlCeDataReader DR = SQLCe.ExecuteReader();
                 while (DR.Read())
                 {
                     lstODBCDrivers.Items.Add(DR["ListName"].ToString());
@@ -409,14 +409,14 @@ namespace ProjectZipCode
                         mbdbfile = ".XLS";
                         mbdbext = ".XLS";
 
-                        pstemp = "Provider=MSDASQL;Driver={Microsoft Excel Driver (*.xls)};Dbq=" + msDatabaseName + ";DefaultDir=" + psFilename + ";driverid=790;Uid=" + msUserID + ";Pwd=" + msPassword;
+                        pstemp = "Provider=MSDASQL;Driver={Microsoft Excel Driver (*.xls)};Dbq=" + msDatabaseName + ";DefaultDir=" + psDir + ";driverid=790;Uid=" + msUserID + ";Pwd=" + msPassword;
                     }
                     else
                     {
                         mbdbfile = ".XLSX";
                         mbdbext = ".XLSX";
                         pstemp = "Driver={Microsoft Excel Driver (*.xls, *.xlsx, *.xlsm, *.xlsb)};Dbq=" + msDatabaseName + ";DefaultDir=" +
-                           psFilename + ";Uid=" + msUserID + ";Pwd=" + msPassword;
+                           psDir + ";Uid=" + msUserID + ";Pwd=" + msPassword;
                     }
                     break;
 
@@ -424,9 +424,8 @@ namespace ProjectZipCode
                   pstemp = "Provider=MSDASQL;Driver={Microsoft Visual FoxPro Driver};SourceType=DBF;SourceDB=" + msDatabaseName + ";Exclusive=No;";
                     break;
                 case "SQLServer":
-                    // SQL Server reads the UserID and Password fields filled in by the credential
-                    // prompt, while the other types read msUserID and msPassword, which are set in
-                    // this file only as an empty password on load.
+                    // SQL Server reads the UserID and Password fields, while the other types read
+                    // msUserID and msPassword; the credential prompt fills both pairs.
                     if (UserID.Length > 0)
                     {
                         pstemp = "Driver={SQL Server};Server=" + msServerName + ";Database=" + msDatabaseName + ";Uid=" + UserID + ";Pwd=" + Password + ";";
@@ -471,6 +470,7 @@ namespace ProjectZipCode
                 pobjSourceConn.ConnectionString = msCurrentConnectionString;
 
                 pobjSourceConn.Open();
+                pobjSourceConn.Close();
 
                 AttemptConnection = true;
             }  // Try
@@ -595,9 +595,10 @@ namespace ProjectZipCode
                 psResponse = 0;
                 return GetPasswordAndReconnect;
             }
-            // These fields are read only by the SQL Server branch of AssembleConnectionString.
-            Password = dlg1.Password;
-            UserID = dlg1.UserID;
+            // The SQL Server branch of AssembleConnectionString reads Password and UserID, the
+            // other types msPassword and msUserID.
+            msPassword = Password = dlg1.Password;
+            msUserID = UserID = dlg1.UserID;
             if (AttemptConnection())
             {
                 psResponse = 1;

@@ -302,11 +302,11 @@ namespace ProjectZipCode
 			// states with at least one district are listed.
 			string sQuery = "SELECT Distinct States.fullname, states.state FROM States INNER JOIN LDCODE ON States.Statenum = LDCODE.STATE " + "order by States.fullname";
 
-			SqlCeCommand command = new SqlCeCommand();
+			using SqlCeCommand command = new SqlCeCommand();
 			command.CommandText = sQuery;
 			command.CommandType = CommandType.Text;
 			command.Connection = Program.PZCDatabaseConnection;
-			SqlCeDataReader rs = command.ExecuteReader();
+			using SqlCeDataReader rs = command.ExecuteReader();
 			Application.DoEvents();
 
 			while (rs.Read()) {
@@ -399,7 +399,7 @@ namespace ProjectZipCode
 
 				sQuery = "Select LDCODE.districtcode, LDCODE.name,states.state FROM States INNER JOIN LDCODE ON States.Statenum = LDCODE.STATE " + "where " + levels + " and " + states + " order by LDCODE.districtcode asc";
 
-				SqlCeCommand command = new SqlCeCommand();
+				using SqlCeCommand command = new SqlCeCommand();
 				command.CommandText = sQuery;
 				command.CommandType = CommandType.Text;
 				command.Connection = Program.PZCDatabaseConnection;
@@ -409,7 +409,7 @@ namespace ProjectZipCode
 					// state value binds to the wrong placeholder.
 					command.Parameters.AddWithValue("@state" + (p + 1).ToString(), stateValues[p]);
 				}
-				SqlCeDataReader rs1 = command.ExecuteReader();
+				using SqlCeDataReader rs1 = command.ExecuteReader();
 				Application.DoEvents();
 
 				while (rs1.Read()) {
@@ -517,7 +517,7 @@ namespace ProjectZipCode
 			}
 
 			GenerateSQL();
-			ReportByDistrict formInst = new ReportByDistrict();
+			using ReportByDistrict formInst = new ReportByDistrict();
 			formInst.SQL = msSQL;
 			// msSQL must already be built by GenerateSQL before the report window opens.
 			formInst.ShowDialog(this);

@@ -8,11 +8,7 @@ namespace ProjectZipCode
 {
     public class frmView : Form
     {
-        /// <summary>
-        /// Static, so every frmView instance shares one query text; setting SQL on one form changes
-        /// it for all.
-        /// </summary>
-        private static string msSQL;
+        private string msSQL;
         private string msQueryType;
         private string msSortBy;
         private bool mbBreakQuery;
@@ -111,7 +107,7 @@ namespace ProjectZipCode
 
         private void CmdExport_Click(object eventSender, EventArgs eventArgs)
         {
-            FrmExport frmexport_1 = new FrmExport();
+            using FrmExport frmexport_1 = new FrmExport();
             // Export gets the query text, not the rows already loaded here.
             frmexport_1.QuerySQL = msSQL;
             frmexport_1.IsQuery = true;
@@ -123,16 +119,21 @@ namespace ProjectZipCode
         /// </summary>
         private void bwLoadData_DoWork(object sender, DoWorkEventArgs e)
         {
-            var sqlAdapter = new SqlCeDataAdapter(msSQL, Program.PZCDatabaseConnection);
+            using var sqlAdapter = new SqlCeDataAdapter(msSQL, Program.PZCDatabaseConnection);
             sqlAdapter.Fill(dt);
         }
 
         /// <summary>
-        /// Back on the UI thread; it runs even if the fill threw, and the grid then shows whatever
-        /// rows dt holds.
+        /// Back on the UI thread; it runs even if the fill threw, and then shows the error instead
+        /// of the grid.
         /// </summary>
         private void bwLoadData_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show("The query failed: " + e.Error.Message);
+                return;
+            }
             Populatefromquery();
         }
 

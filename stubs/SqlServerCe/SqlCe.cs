@@ -180,7 +180,7 @@ namespace System.Data.SqlServerCe
         public void Dispose() => inner.Dispose();
     }
 
-    public sealed class SqlCeDataAdapter
+    public sealed class SqlCeDataAdapter : IDisposable
     {
         private readonly SqlCeCommand command;
 
@@ -199,5 +199,7 @@ namespace System.Data.SqlServerCe
                 dataTable.Columns[i].ColumnName = names[i];
             return count;
         }
+
+        public void Dispose() => command.Dispose();
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Data.Odbc;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,6 +27,16 @@ namespace ProjectZipCode.Tests
             form.txtDatabaseName.Text = "members";
             form.txtServerName.Text = "localhost";
             form.cmdContinue.PerformClick();
+        }
+
+        /// <summary>The connections to the membership database but the one asking.</summary>
+        private static int OpenConnections()
+        {
+            using (var connection = new OdbcConnection(Members))
+            {
+                connection.Open();
+                return Convert.ToInt32(new OdbcCommand("SELECT count(*) FROM pg_stat_activity WHERE datname = 'members' AND pid <> pg_backend_pid()", connection).ExecuteScalar());
+            }
         }
 
         private static bool Credentials(Form dialog, string password)
@@ -119,18 +131,25 @@ namespace ProjectZipCode.Tests
         {
             Program.PoMapping.ClientConnectionString = Members;
             Program.PoMapping.ClientTableName = "members";
+            int before = OpenConnections();
             var form = TestApp.Create(() => new FrmMapping());
             var messages = TestApp.Show(form, () =>
             {
+                // Reading the columns left no connection open.
+                for (int wait = 0; wait < 30 && OpenConnections() > before; wait++)
+                    Thread.Sleep(100);
+                Assert.True(OpenConnections() <= before);
                 form.cmdContinue.PerformClick();
                 Assert.True(form.Visible);
                 foreach (var box in new[] { form.cboID, form.cboFirst, form.cboMiddle, form.cboLast, form.cboPhone, form.cboAddress1, form.cboAddress2, form.cboCity, form.cboState, form.cboZip })
                 {
                     box.Items.Clear();
-                    box.Items.AddRange(new object[] { "ZIP4", "LastName", "FIRSTNAME", "StreetAddress", "Add2", "PostalCode", "MiddleName", "Phone" });
+                    box.Items.AddRange(new object[] { "ZIP4", "MiddleName", "LastName", "FIRSTNAME", "StreetAddress", "Add2", "PostalCode", "Phone" });
                 }
                 form.cmdFindFields.PerformClick();
+                form.cmdExit.PerformClick();
             });
+            Assert.True(form.BExit);
             Assert.Equal(new[] { "'Street Address1' is a required field" }, messages);
             Assert.False(new ClsMapping().DataFieldsMapped);
             Assert.Equal("LastName|FIRSTNAME|MiddleName|StreetAddress|Add2|PostalCode|Phone",

@@ -122,6 +122,30 @@ namespace ProjectZipCode.Tests
         }
 
         [Fact]
+        public void QueryViewReportsAQueryThatFailsInsteadOfAnEmptyGrid()
+        {
+            var view = TestApp.Create(() => new frmView { SQL = "Select NOSUCHCOLUMN From ldsout1" });
+            bool told = false, gridShown = true;
+            var messages = TestApp.Run(() => view.ShowDialog(), dialog =>
+            {
+                if (dialog != view)
+                {
+                    told = true;
+                    return false;
+                }
+                TestApp.When(view, () => told || Grid(view).Visible, () =>
+                {
+                    gridShown = Grid(view).Visible;
+                    view.Close();
+                });
+                return true;
+            });
+            TestApp.Run(view.Dispose);
+            Assert.StartsWith("The query failed: ", Assert.Single(messages));
+            Assert.False(gridShown);
+        }
+
+        [Fact]
         public void QueryByCountyAsksForASelectionBeforeRunning()
         {
             TestApp.AddMatchedMembers();
