@@ -7,7 +7,7 @@ namespace ProjectZipCode
 {
 	/// <summary>
 	/// Holds the settings row of the AppSettings table in memory. GetAppSettings loads it and
-	/// SetAppSettings writes it back; FieldMapping is stored by neither.
+	/// SetAppSettings writes it back, with no password; FieldMapping is stored by neither.
 	/// </summary>
 	class clsMapping
 	{
