@@ -32,7 +32,7 @@ namespace ProjectZipCode
         {
             get { return Program.PoMapping.PZCURL.Replace("http://", "https://") + "pzcserv4/"; }
         }
-        public string WebServerIP
+        public string WebServiceURL
         {
             get
             {
@@ -43,42 +43,40 @@ namespace ProjectZipCode
         public void GetUserInfo(string session)
         {
             
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            using Stream outStream = WebRequest.Create(WebServerIP + "/Getuserinfo?session=" + session).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServiceURL + "/Getuserinfo?session=" + session).GetResponse().GetResponseStream();
             UsersDOM.Load(outStream);
         }
         public void GetOrgs(string session)
         {
-            XmlNodeList rowList = null;
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            using Stream outStream = WebRequest.Create(WebServerIP + "/GetOrgs?session=" + session).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServiceURL + "/GetOrgs?session=" + session).GetResponse().GetResponseStream();
             OrgsDOM.Load(outStream);
-            rowList = OrgsDOM.DocumentElement.ChildNodes;
-            NumOrgs = rowList.Count;
+            NumOrgs = OrgsDOM.DocumentElement.ChildNodes.Count;
         }
         public void GetCUIDList(string session, string name)
         {
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            using Stream outStream = WebRequest.Create(WebServerIP + "/Getcuidlist?session=" + session + "&name=" + WebUtility.UrlEncode(name)).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServiceURL + "/Getcuidlist?session=" + session + "&name=" + WebUtility.UrlEncode(name)).GetResponse().GetResponseStream();
             OrgsCUIDDOM.Load(outStream);
         }
         
         public bool SendPassword(string email)
         {
             XmlDocument XmlDoc = new XmlDocument();
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            using Stream outStream = WebRequest.Create(WebServerIP + "/sendPassword?email=" + WebUtility.UrlEncode(email)).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServiceURL + "/sendPassword?email=" + WebUtility.UrlEncode(email)).GetResponse().GetResponseStream();
             XmlDoc.Load(outStream);
             if (XmlDoc.InnerText.ToLower() == "false")
                 return false;
             //for a non-null response
             return Convert.ToBoolean(XmlDoc.InnerText);
         }
-        public bool AcceptAllCertifications(object sender, X509Certificate certification, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        public bool AcceptValidCertificates(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
             return sslPolicyErrors == SslPolicyErrors.None;
         }
@@ -89,7 +87,7 @@ namespace ProjectZipCode
         /// </summary>
         private Stream Post(string method, string fields)
         {
-            WebRequest request = WebRequest.Create(WebServerIP + "/" + method);
+            WebRequest request = WebRequest.Create(WebServiceURL + "/" + method);
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
             using (var writer = new StreamWriter(request.GetRequestStream()))
@@ -99,37 +97,34 @@ namespace ProjectZipCode
         
         public bool Test(string text)
         {
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            using Stream outStream = WebRequest.Create(WebServerIP + "/Test?text=" + text).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServiceURL + "/Test?text=" + text).GetResponse().GetResponseStream();
             XmlDocument doc = new XmlDocument();
             doc.Load(outStream);
-            var val = doc.InnerText;
             bool v;
-            if(bool.TryParse(val, out v))
+            if(bool.TryParse(doc.InnerText, out v))
                 return v;
             else
                 return false;
         }
         public string UploadStatus(string session, int uploadID)
         {
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             using Stream outStream = WebRequest.Create( string.Format( "{0}/UploadStatus?session={1}&UploadID={2}", 
-                                                                 WebServerIP, 
+                                                                 WebServiceURL, 
                                                                  session, 
                                                                  uploadID ) ).GetResponse().GetResponseStream();
             XmlDocument doc = new XmlDocument();
             doc.Load(outStream);
 
-            var status = doc.InnerText;
-
-            return status;
+            return doc.InnerText;
         }
         public bool Login(string email, string password)
         {
             bool bReturn;
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             using Stream outStream = Post("Login", "email=" + WebUtility.UrlEncode(email) + "&password=" + WebUtility.UrlEncode(password));
             XmlDocument XmlDoc = new XmlDocument();
@@ -163,14 +158,14 @@ namespace ProjectZipCode
                                                 + "&WorkPhone=" + WebUtility.UrlEncode(workPhone)
                                                 + "&Organization=" + WebUtility.UrlEncode(organization);
 
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            using Stream outStream = WebRequest.Create(WebServerIP + "/Updateuser" + urlRequest).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServiceURL + "/Updateuser" + urlRequest).GetResponse().GetResponseStream();
             XmlDoc.Load(outStream);
             return XmlDoc.InnerText.ToLower() != "false";
         }
 
-        public string AddUser(string email, string password, string firstName, string middleName, string LastName, string title, string workPhone, string organization)
+        public string AddUser(string email, string password, string firstName, string middleName, string lastName, string title, string workPhone, string organization)
         {
             string sReturn;
             XmlDocument XmlDoc = new XmlDocument();
@@ -178,12 +173,12 @@ namespace ProjectZipCode
                                 + "&Password=" + WebUtility.UrlEncode(password)
                                 + "&FirstName=" + WebUtility.UrlEncode(firstName)
                                 + "&MiddleName=" + WebUtility.UrlEncode(middleName)
-                                + "&LastName=" + WebUtility.UrlEncode(LastName)
+                                + "&LastName=" + WebUtility.UrlEncode(lastName)
                                 + "&Title=" + WebUtility.UrlEncode(title)
                                 + "&WorkPhone=" + WebUtility.UrlEncode(workPhone)
                                 + "&Organization=" + WebUtility.UrlEncode(organization);
 
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             using Stream outStream = Post("AddUser", urlRequest);
             XmlDoc.Load(outStream);
@@ -228,9 +223,9 @@ namespace ProjectZipCode
                                 + "&cuid=" + WebUtility.UrlEncode(cuid)
                                 ;
 
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            using Stream outStream = WebRequest.Create(WebServerIP + "/UpdateOrg" + urlRequest).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServiceURL + "/UpdateOrg" + urlRequest).GetResponse().GetResponseStream();
             XmlDoc.Load(outStream);
 
             return XmlDoc.InnerText.ToLower() != "false";
@@ -257,9 +252,9 @@ namespace ProjectZipCode
                                 ;
 
 
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            using Stream outStream = WebRequest.Create(WebServerIP + "/AddOrg" + urlRequest).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServiceURL + "/AddOrg" + urlRequest).GetResponse().GetResponseStream();
             XmlDoc.Load(outStream);
             if (XmlDoc.InnerText != "-1")
             {
@@ -272,9 +267,9 @@ namespace ProjectZipCode
 
         public string AddUploadTrans(string session, string orgID, string email)
         {
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            using Stream outStream = WebRequest.Create(WebServerIP + "/AddUploadTrans?" + "session=" + session + "&OrgID=" + orgID
+            using Stream outStream = WebRequest.Create(WebServiceURL + "/AddUploadTrans?" + "session=" + session + "&OrgID=" + orgID
                                                       + "&version=" + Application.ProductVersion + "&email=" + WebUtility.UrlEncode(email)).GetResponse().GetResponseStream(); 
             XmlDocument doc = new XmlDocument();
             doc.Load(outStream);
@@ -288,9 +283,9 @@ namespace ProjectZipCode
 
         public bool UploadData(string session, string uploadID, DataTable table)
         {
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            WebRequest request = WebRequest.Create(WebServerIP + "/UploadData?session=" + session + "&UploadID=" + uploadID);
+            WebRequest request = WebRequest.Create(WebServiceURL + "/UploadData?session=" + session + "&UploadID=" + uploadID);
             request.Method = "POST";
             request.ContentType = "text/xml";
             Stream inStream = request.GetRequestStream();
@@ -305,9 +300,9 @@ namespace ProjectZipCode
 
         public DataSet GetResults(string session, string uploadID)
         {
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificates);
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            using Stream outStream = WebRequest.Create(WebServerIP + "/GetResults?session=" + session + "&UploadID=" + uploadID).GetResponse().GetResponseStream();
+            using Stream outStream = WebRequest.Create(WebServiceURL + "/GetResults?session=" + session + "&UploadID=" + uploadID).GetResponse().GetResponseStream();
             DataSet ds = new DataSet();
             ds.ReadXml(outStream);
             return ds;
