@@ -38,7 +38,7 @@ namespace ProjectZipCode
             {
                 using SqlCeCommand cmd = Program.PZCDatabaseConnection.CreateCommand();
 
-                string CommandText = "update AppSettings set ClientImported = @ClientImported,\r\n" +      
+                cmd.CommandText = "update AppSettings set ClientImported = @ClientImported,\r\n" +      
                                                             "                UploadID = @UploadID,\r\n" +
                                                             "                DataFieldsMapped = @DataFieldsMapped,\r\n" +
                                                             "                Registered = @Registered,\r\n" +
@@ -52,8 +52,6 @@ namespace ProjectZipCode
                                                             "                WebServiceFolder = @WebServiceFolder,\r\n" +
                                                             "                PZCWebsiteFolder = @PZCWebsiteFolder,\r\n" +
                                                             "                PZCURL = @PZCURL";
-
-                cmd.CommandText = CommandText;
 
                 cmd.Parameters.Add("@ClientImported", SqlDbType.Bit).Value = ClientImported;
                 cmd.Parameters.Add("@UploadID", SqlDbType.NVarChar, 200).Value = UploadID;
@@ -72,7 +70,6 @@ namespace ProjectZipCode
                 cmd.Parameters.Add("@PZCURL", SqlDbType.NVarChar, 200).Value = PZCURL;
                 cmd.Prepare();
                 cmd.ExecuteNonQuery();
-                cmd.Dispose();
                 
             }
             catch (Exception ex)

@@ -21,7 +21,7 @@ namespace ProjectZipCode
 		private bool mbClientUploaded;
 		private bool mbClientDownloaded;
 		private bool mbClientImported;
-		private string mbUploadID;
+		private string msUploadID;
 		private string msClientTableName;
 		private string msClientDBType;
 		private string msClientConnectionString;
@@ -45,11 +45,11 @@ namespace ProjectZipCode
 		{
 			get
 			{
-				return mbUploadID;
+				return msUploadID;
 			}
 			set
 			{
-				mbUploadID = value;
+				msUploadID = value;
 			}
 		}
 
@@ -245,10 +245,6 @@ namespace ProjectZipCode
 		/// </summary>
 		public void SetAppSettings()
 		{
-			DataTable tb = new DataTable();
-
-			string strQuery = null;
-
 			try
 			{
 				
@@ -256,7 +252,7 @@ namespace ProjectZipCode
 
 				// There is no WHERE clause, so every row in AppSettings receives the same values,
 				// while GetAppSettings reads only the first row.
-				strQuery = "update AppSettings set ClientImported = @ClientImported,"
+				dcmd.CommandText = "update AppSettings set ClientImported = @ClientImported,"
 				+ "\r\n                UploadID = @UploadID,"
 				+ "\r\n                DataFieldsMapped = @DataFieldsMapped,"
 				+ "\r\n                Registered = @Registered,"
@@ -271,10 +267,8 @@ namespace ProjectZipCode
 				+ "\r\n                PZCWebsiteFolder = @PZCWebsiteFolder,"
 				+ "\r\n                PZCURL = @PZCURL";
 
-				dcmd.CommandText = strQuery;
-
 				dcmd.Parameters.Add("@ClientImported", SqlDbType.Bit).Value = mbClientImported;
-				dcmd.Parameters.Add("@UploadID", SqlDbType.NVarChar, 200).Value = mbUploadID;
+				dcmd.Parameters.Add("@UploadID", SqlDbType.NVarChar, 200).Value = msUploadID;
 				dcmd.Parameters.Add("@DataFieldsMapped", SqlDbType.Bit).Value = mbDataFieldsMapped;
 				dcmd.Parameters.Add("@Registered", SqlDbType.Bit).Value = mbRegistered;
 				dcmd.Parameters.Add("@ApplicationLocked", SqlDbType.Bit).Value = mbApplicationLocked;
@@ -292,8 +286,6 @@ namespace ProjectZipCode
 				dcmd.Prepare();
 
 				dcmd.ExecuteNonQuery();
-
-				dcmd.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -327,7 +319,7 @@ namespace ProjectZipCode
 					{
 						// A NULL column arrives as DBNull, which converts to an empty string here
 						// and in the text fields below.
-						mbUploadID = dr["UploadID"].ToString();
+						msUploadID = dr["UploadID"].ToString();
 					}
 
 					bool.TryParse(dr["Registered"].ToString(), out mbRegistered);
