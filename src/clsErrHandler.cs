@@ -17,8 +17,6 @@ namespace ProjectZipCode
 		{
 			int RtnCode = 0;
 
-			RtnCode = 0;
-
 			string strMsg = null;
 
 			int iMsgBoxStyle = 0;
@@ -55,8 +53,6 @@ namespace ProjectZipCode
 		public int HandleVBErrPZCServer(int ierr, string sDescription, ref string sModule, ref string sRoutine)
 		{
 			int RtnCode = 0;
-
-			RtnCode = 0;
 
 			MessageBox.Show("Error communicating with PZC Online.  Possible reasons for this are:"
 				+ Environment.NewLine
