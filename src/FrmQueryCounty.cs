@@ -73,49 +73,49 @@ public class FrmQueryCounty : Form
     private void GenerateCountySQL()
     {
         Cursor = Cursors.WaitCursor;
-        int num = 0;
-        string str1 = null;
-        string str2 = " censuscode in (";
+        int selected = 0;
+        string sQueryList = null;
+        string sWhere = " censuscode in (";
         for (int index = 0; index <= lstCriteria.Items.Count - 1; ++index)
         {
             if (lstCriteria.GetSelected(index))
             {
-                ++num;
+                ++selected;
                 // Each single quote is doubled so a code that contains one stays inside its SQL
                 // string literal.
-                str2 = str2 + "'" + (lstCriteria.Items[index] as ComboboxItem)?.Value?.ToString()?.Replace("'", "''") + "'";
+                sWhere = sWhere + "'" + (lstCriteria.Items[index] as ComboboxItem)?.Value?.ToString()?.Replace("'", "''") + "'";
                 // Builds the display list of chosen counties, e.g. "UT - Davis, UT - Salt Lake",
                 // which is passed to the viewer as QueryList.
-                str1 += (lstCriteria.Items[index] as ComboboxItem)?.Text;
+                sQueryList += (lstCriteria.Items[index] as ComboboxItem)?.Text;
                 // The list is closed only once the last selected item is reached. If nothing is
                 // selected it is never closed, so CmdOK_Click checks for at least one selection
                 // before calling this.
-                if (num >= lstCriteria.SelectedItems.Count)
-                    str2 += ")";
+                if (selected >= lstCriteria.SelectedItems.Count)
+                    sWhere += ")";
                 else
                 {
-                    str2 += ",";
-                    str1 += ", ";
+                    sWhere += ",";
+                    sQueryList += ", ";
                 }
             }
         }
-        msQueryList = str1;
-        string str3;
+        msQueryList = sQueryList;
+        string sql;
         // Index 1 is "Member Counts", following the order the items are added in the Load handler.
         // This query has a fixed ORDER BY and ignores msSortBy.
         if (CboQueryType.SelectedIndex == 1)
         {
-            str3 = "SELECT states.fullname as STATE,states.state as STATECODE,ldsout1.COUNTYNAME, Count(*) AS TOTALS FROM States INNER JOIN ldsout1 ON States.State = ldsout1.STATE Where ";
-            str3 += str2;
-            str3 += " GROUP BY ldsout1.COUNTYNAME,states.fullname,states.state,ldsout1.state order by ldsout1.state,ldsout1.COUNTYNAME";
+            sql = "SELECT states.fullname as STATE,states.state as STATECODE,ldsout1.COUNTYNAME, Count(*) AS TOTALS FROM States INNER JOIN ldsout1 ON States.State = ldsout1.STATE Where ";
+            sql += sWhere;
+            sql += " GROUP BY ldsout1.COUNTYNAME,states.fullname,states.state,ldsout1.state order by ldsout1.state,ldsout1.COUNTYNAME";
         }
         else
         {
-            str3 = "Select Distinct ID, FNAME, MNAME, LNAME, ADDR1, ADDR2, CITY, STATE, ZIP5, ZIP4, COUNTYNAME ";
-            str3 += " From ldsout1 Where ";
-            str3 = str3 + str2 + " Order By " + msSortBy + " asc";
+            sql = "Select Distinct ID, FNAME, MNAME, LNAME, ADDR1, ADDR2, CITY, STATE, ZIP5, ZIP4, COUNTYNAME ";
+            sql += " From ldsout1 Where ";
+            sql = sql + sWhere + " Order By " + msSortBy + " asc";
         }
-        msSQL = str3;
+        msSQL = sql;
         Cursor = Cursors.Default;
         RefreshForm();
     }
@@ -157,7 +157,7 @@ public class FrmQueryCounty : Form
         lstState.SelectAll();
         lstCriteria.Items.Clear();
         // The county list is refilled here after selecting every state.
-        PopulateCounties2();
+        PopulateCounties();
         Cursor = Cursors.Default;
         RefreshForm();
     }
@@ -185,7 +185,7 @@ public class FrmQueryCounty : Form
     {
         Cursor = Cursors.WaitCursor;
         lstCriteria.Items.Clear();
-        PopulateCounties2();
+        PopulateCounties();
         // A fresh county list starts with nothing selected, so earlier choices do not carry over
         // after the states change.
         lstCriteria.SelectedClear();
@@ -279,33 +279,33 @@ public class FrmQueryCounty : Form
         }
     }
 
-    private void PopulateCounties2()
+    private void PopulateCounties()
     {
         lstCriteria.BeginUpdate();
-        int num = 0;
+        int selected = 0;
         lstCriteria.Items.Clear();
         // With no state selected, the county list is left empty.
         if (lstState.SelectedItems.Count > 0)
         {
             var stateCodes = new List<string>();
-            string str1 = " state in (";
+            string sWhere = " state in (";
             for (int index = 0; index <= lstState.Items.Count - 1; ++index)
             {
                 if (lstState.GetSelected(index))
                 {
-                    ++num;
+                    ++selected;
                     // Placeholders are numbered by their position in stateCodes so the binding
                     // loop below pairs them in the same order. For example, two selected states
                     // give " state in (@p0,@p1)".
-                    str1 = str1 + "@p" + stateCodes.Count;
+                    sWhere = sWhere + "@p" + stateCodes.Count;
                     stateCodes.Add((lstState.Items[index] as ComboboxItem)?.Value?.ToString() ?? "");
-                    if (num >= lstState.SelectedItems.Count)
-                        str1 += ")";
+                    if (selected >= lstState.SelectedItems.Count)
+                        sWhere += ")";
                     else
-                        str1 += ",";
+                        sWhere += ",";
                 }
             }
-            string cmdText = "Select Distinct COUNTYNAME, censuscode,state From ldsout1 Where " + str1 + " order by state,countyname";
+            string cmdText = "Select Distinct COUNTYNAME, censuscode,state From ldsout1 Where " + sWhere + " order by state,countyname";
             using var sqlCeCommand = new System.Data.SqlServerCe.SqlCeCommand
             {
                 CommandText = cmdText,

@@ -107,11 +107,11 @@ namespace ProjectZipCode
 
         private void CmdExport_Click(object eventSender, EventArgs eventArgs)
         {
-            using FrmExport frmexport_1 = new FrmExport();
+            using FrmExport export = new FrmExport();
             // Export gets the query text, not the rows already loaded here.
-            frmexport_1.QuerySQL = msSQL;
-            frmexport_1.IsQuery = true;
-            frmexport_1.ShowDialog(this);
+            export.QuerySQL = msSQL;
+            export.IsQuery = true;
+            export.ShowDialog(this);
         }
 
         /// <summary>
