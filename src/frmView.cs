@@ -15,7 +15,6 @@ namespace ProjectZipCode
         private bool gridestop;
         private bool gridepause;
         private bool gridefinish;
-        private int reccount;
         private string msQuerylist;
         public string Querylist
         {
@@ -88,8 +87,7 @@ namespace ProjectZipCode
 
         private void Populatefromquery()
         {
-            reccount = dt.Rows.Count;
-            lblCount.Text = Convert.ToString(reccount);
+            lblCount.Text = Convert.ToString(dt.Rows.Count);
             // The grid is bound only after the fill so it never reacts to rows added from the
             // worker thread.
             grdMembers.DataSource = dt;
@@ -189,7 +187,7 @@ namespace ProjectZipCode
             // 
             // CmdExport
             // 
-            CmdExport.Anchor = (AnchorStyles)((int)AnchorStyles.Bottom | (int)AnchorStyles.Left);
+            CmdExport.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             CmdExport.BackColor = System.Drawing.SystemColors.Control;
             CmdExport.Cursor = System.Windows.Forms.Cursors.Default;
             CmdExport.Font = new System.Drawing.Font("Arial", 8.0F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
@@ -205,7 +203,7 @@ namespace ProjectZipCode
             // 
             // CmdExit
             // 
-            CmdExit.Anchor = (AnchorStyles)((int)AnchorStyles.Bottom | (int)AnchorStyles.Right);
+            CmdExit.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             CmdExit.BackColor = System.Drawing.SystemColors.Control;
             CmdExit.Cursor = System.Windows.Forms.Cursors.Default;
             CmdExit.Font = new System.Drawing.Font("Arial", 8.0F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
@@ -269,7 +267,7 @@ namespace ProjectZipCode
             // 
             // Lblquerylist
             // 
-            Lblquerylist.Anchor = (AnchorStyles)((int)AnchorStyles.Top | (int)AnchorStyles.Left | (int)AnchorStyles.Right);
+            Lblquerylist.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             Lblquerylist.BackColor = System.Drawing.Color.FromArgb(192, 192, 192);
             Lblquerylist.Cursor = System.Windows.Forms.Cursors.Default;
             Lblquerylist.Font = new System.Drawing.Font("Arial", 8.0F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
@@ -324,7 +322,7 @@ namespace ProjectZipCode
             // 
             grdMembers.AllowUserToAddRows = false;
             grdMembers.AllowUserToDeleteRows = false;
-            grdMembers.Anchor = (AnchorStyles)((int)AnchorStyles.Top | (int)AnchorStyles.Bottom | (int)AnchorStyles.Left | (int)AnchorStyles.Right);
+            grdMembers.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             grdMembers.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             grdMembers.Location = new System.Drawing.Point(18, 75);
             grdMembers.Name = "grdMembers";
@@ -335,7 +333,7 @@ namespace ProjectZipCode
             // 
             // pbLoading
             // 
-            pbLoading.Anchor = (AnchorStyles)((int)AnchorStyles.Top | (int)AnchorStyles.Bottom | (int)AnchorStyles.Left | (int)AnchorStyles.Right);
+            pbLoading.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             pbLoading.Image = ProjectZipCode.Properties.Resources.ajax_loader;
             pbLoading.InitialImage = null;
             pbLoading.Location = new System.Drawing.Point(18, 75);
