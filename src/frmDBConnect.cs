@@ -35,8 +35,8 @@ namespace ProjectZipCode
         private bool mbOrable;
         private bool mbSQLServer;
         private bool mbDBNameLoaded;
-        private string mbdbext;
-        private string mbdbfile;
+        private string msdbext;
+        private string msdbfile;
         private int backnum;
         public bool bExit;
 
@@ -406,15 +406,15 @@ namespace ProjectZipCode
                 case "Excel":
                     if (psExtension == ".XLS")
                     {
-                        mbdbfile = ".XLS";
-                        mbdbext = ".XLS";
+                        msdbfile = ".XLS";
+                        msdbext = ".XLS";
 
                         pstemp = "Provider=MSDASQL;Driver={Microsoft Excel Driver (*.xls)};Dbq=" + msDatabaseName + ";DefaultDir=" + psDir + ";driverid=790;Uid=" + msUserID + ";Pwd=" + msPassword;
                     }
                     else
                     {
-                        mbdbfile = ".XLSX";
-                        mbdbext = ".XLSX";
+                        msdbfile = ".XLSX";
+                        msdbext = ".XLSX";
                         pstemp = "Driver={Microsoft Excel Driver (*.xls, *.xlsx, *.xlsm, *.xlsb)};Dbq=" + msDatabaseName + ";DefaultDir=" +
                            psDir + ";Uid=" + msUserID + ";Pwd=" + msPassword;
                     }
@@ -443,7 +443,7 @@ namespace ProjectZipCode
                     break;
 
                 case "CSV":
-                    mbdbfile = ".CSV";
+                    msdbfile = ".CSV";
 
                     // The text driver opens the whole directory as its database; the file itself
                     // becomes the table, which PopulateTableNames lists by file name.
@@ -526,24 +526,24 @@ namespace ProjectZipCode
             switch (msDBType)
             {
                 case "CSV":
-                    mbdbext = ".CSV";
+                    msdbext = ".CSV";
                     lstODBCDrivers.Items.Add(psFilename);
                     break;
 
                 case "Visual FoxPro (DBFile)":
-                    mbdbext = ".DBF";
+                    msdbext = ".DBF";
                     // For FoxPro and dBASE the directory is listed as the one entry, since the
                     // driver reads the folder as the database.
                     lstODBCDrivers.Items.Add(psDir);
                     break;
 
                 case "Paradox 5.X (DBFile)":
-                    mbdbext = ".DB";
+                    msdbext = ".DB";
                     lstODBCDrivers.Items.Add(psFilename.ToUpper().Replace(".DB", ""));
                     break;
 
                 case "dBASE":
-                    mbdbext = ".DBF";
+                    msdbext = ".DBF";
                     lstODBCDrivers.Items.Add(psDir);
                     break;
 
