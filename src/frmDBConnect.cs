@@ -32,7 +32,7 @@ namespace ProjectZipCode
         private string msDBType;
         private string msTableName;
         private bool mbSingleDB;
-        private bool mbOrable;
+        private bool mbOracle;
         private bool mbSQLServer;
         private bool mbDBNameLoaded;
         private string msdbext;
