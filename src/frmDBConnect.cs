@@ -110,8 +110,6 @@ namespace ProjectZipCode
             bool useurl = false;
             bool bIsOracle = false;
             bool dosql = false;
-            bIsOracle = false;
-            dosql = false;
             // The list box has two roles, chosen by the window title: before a connection it lists
             // source types, after PopulateTableNames sets this title it lists tables, so a click
             // here only records the table name.
@@ -592,7 +590,6 @@ namespace ProjectZipCode
             // On cancel the method returns its initial value of 0, not psResponse.
             if (dlg1.Canceled)
             {
-                psResponse = 0;
                 return GetPasswordAndReconnect;
             }
             // The SQL Server branch of AssembleConnectionString reads Password and UserID, the
