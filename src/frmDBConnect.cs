@@ -270,7 +270,7 @@ namespace ProjectZipCode
 
         private void cmdContinue_Click(Object sender, EventArgs e)
         {
-            int psResponse = 0;
+            int piResponse = 0;
 
             // When no database name is known yet, the source type handler is run again to show the
             // file dialog; if the name is still empty afterwards, nothing more happens.
@@ -313,8 +313,8 @@ namespace ProjectZipCode
                     // 2), and ends when the user cancels (0) or a connection opens (1).
                     while (mbAttemptingToConnect)
                     {
-                        psResponse = GetPasswordAndReconnect();
-                        switch (psResponse)
+                        piResponse = GetPasswordAndReconnect();
+                        switch (piResponse)
                         {
                             case 0:
                                 mbAttemptingToConnect = false;
@@ -586,8 +586,8 @@ namespace ProjectZipCode
             int GetPasswordAndReconnect = 0;
             var dlg1 = new frmUserID_PW();
             dlg1.ShowDialog(this);
-            int psResponse = 0;
-            // On cancel the method returns its initial value of 0, not psResponse.
+            int piResponse = 0;
+            // On cancel the method returns its initial value of 0, not piResponse.
             if (dlg1.Canceled)
             {
                 return GetPasswordAndReconnect;
@@ -598,13 +598,13 @@ namespace ProjectZipCode
             msUserID = UserID = dlg1.UserID;
             if (AttemptConnection())
             {
-                psResponse = 1;
+                piResponse = 1;
             }
             else
             {
-                psResponse = 2;
+                piResponse = 2;
             }
-            return psResponse;
+            return piResponse;
         }
         private void txtDatabaseName_TextChanged(Object sender, EventArgs e)
         {
