@@ -456,7 +456,7 @@ namespace ProjectZipCode
         {
             OdbcConnection pobjSourceConn;
 
-            bool AttemptConnection = false;
+            bool pbConnected = false;
 
 
             pobjSourceConn = new OdbcConnection();
@@ -470,7 +470,7 @@ namespace ProjectZipCode
                 pobjSourceConn.Open();
                 pobjSourceConn.Close();
 
-                AttemptConnection = true;
+                pbConnected = true;
             }  // Try
             catch (Exception Ex)
             {
@@ -481,7 +481,7 @@ namespace ProjectZipCode
                 MessageBox.Show(Ex.Message + Ex.InnerException);
 
 
-                AttemptConnection = false;
+                pbConnected = false;
                 // A name containing XLSX or ACCDB is taken to mean the newer Office driver is
                 // missing; the user is told what to do and the whole process ends with exit code
                 // 0, so the credential prompt never appears.
@@ -498,7 +498,7 @@ namespace ProjectZipCode
                 }
             }
 
-            return AttemptConnection;
+            return pbConnected;
         }
 
         /// <summary>
@@ -583,14 +583,14 @@ namespace ProjectZipCode
         /// </summary>
         private int GetPasswordAndReconnect()
         {
-            int GetPasswordAndReconnect = 0;
+            int piCanceled = 0;
             var dlg1 = new frmUserID_PW();
             dlg1.ShowDialog(this);
             int piResponse = 0;
             // On cancel the method returns its initial value of 0, not piResponse.
             if (dlg1.Canceled)
             {
-                return GetPasswordAndReconnect;
+                return piCanceled;
             }
             // The SQL Server branch of AssembleConnectionString reads Password and UserID, the
             // other types msPassword and msUserID.
