@@ -377,7 +377,7 @@ namespace ProjectZipCode
         /// </summary>
         private string AssembleConnectionString()
         {
-            string pstemp = null;
+            string psConnectionString = null;
 
             //@out  Connection string
             string psExtension = GetExtension(msDatabaseName).ToUpper();
@@ -393,11 +393,11 @@ namespace ProjectZipCode
                 case "Access":
                     if (psExtension == ".MDB")
                     {
-                        pstemp = "Provider=MSDASQL;Driver={Microsoft Access Driver (*.mdb)};Dbq=" + msDatabaseName + ";Uid=" + msUserID + ";Pwd=" + msPassword;
+                        psConnectionString = "Provider=MSDASQL;Driver={Microsoft Access Driver (*.mdb)};Dbq=" + msDatabaseName + ";Uid=" + msUserID + ";Pwd=" + msPassword;
                     }
                     else
                     {
-                        pstemp = "Driver={Microsoft Access Driver (*.mdb, *.accdb)};Dbq=" + msDatabaseName + ";Uid=" + msUserID + ";Pwd=" + msPassword;
+                        psConnectionString = "Driver={Microsoft Access Driver (*.mdb, *.accdb)};Dbq=" + msDatabaseName + ";Uid=" + msUserID + ";Pwd=" + msPassword;
                     }
                     break;
 
@@ -407,37 +407,37 @@ namespace ProjectZipCode
                         msdbfile = ".XLS";
                         msdbext = ".XLS";
 
-                        pstemp = "Provider=MSDASQL;Driver={Microsoft Excel Driver (*.xls)};Dbq=" + msDatabaseName + ";DefaultDir=" + psDir + ";driverid=790;Uid=" + msUserID + ";Pwd=" + msPassword;
+                        psConnectionString = "Provider=MSDASQL;Driver={Microsoft Excel Driver (*.xls)};Dbq=" + msDatabaseName + ";DefaultDir=" + psDir + ";driverid=790;Uid=" + msUserID + ";Pwd=" + msPassword;
                     }
                     else
                     {
                         msdbfile = ".XLSX";
                         msdbext = ".XLSX";
-                        pstemp = "Driver={Microsoft Excel Driver (*.xls, *.xlsx, *.xlsm, *.xlsb)};Dbq=" + msDatabaseName + ";DefaultDir=" +
+                        psConnectionString = "Driver={Microsoft Excel Driver (*.xls, *.xlsx, *.xlsm, *.xlsb)};Dbq=" + msDatabaseName + ";DefaultDir=" +
                            psDir + ";Uid=" + msUserID + ";Pwd=" + msPassword;
                     }
                     break;
 
                 case "Visual FoxPro (DBFile)":
-                  pstemp = "Provider=MSDASQL;Driver={Microsoft Visual FoxPro Driver};SourceType=DBF;SourceDB=" + msDatabaseName + ";Exclusive=No;";
+                  psConnectionString = "Provider=MSDASQL;Driver={Microsoft Visual FoxPro Driver};SourceType=DBF;SourceDB=" + msDatabaseName + ";Exclusive=No;";
                     break;
                 case "SQLServer":
                     // SQL Server reads the UserID and Password fields, while the other types read
                     // msUserID and msPassword; the credential prompt fills both pairs.
                     if (UserID.Length > 0)
                     {
-                        pstemp = "Driver={SQL Server};Server=" + msServerName + ";Database=" + msDatabaseName + ";Uid=" + UserID + ";Pwd=" + Password + ";";
+                        psConnectionString = "Driver={SQL Server};Server=" + msServerName + ";Database=" + msDatabaseName + ";Uid=" + UserID + ";Pwd=" + Password + ";";
                     }
                     else
                     {
                         // With no user ID, Windows authentication is used through
                         // Trusted_Connection.
-                        pstemp = "Driver={SQL Server};Server=" + msServerName + ";Database=" + msDatabaseName + ";Trusted_Connection=yes;";
+                        psConnectionString = "Driver={SQL Server};Server=" + msServerName + ";Database=" + msDatabaseName + ";Trusted_Connection=yes;";
                     }
                     break;
 
                 case "Oracle":
-                    pstemp = "Provider=MSDASQL;Driver={Microsoft ODBC for Oracle};Dbq=" + msDatabaseName + ";Uid=" + msUserID + ";Pwd=" + msPassword + ";";
+                    psConnectionString = "Provider=MSDASQL;Driver={Microsoft ODBC for Oracle};Dbq=" + msDatabaseName + ";Uid=" + msUserID + ";Pwd=" + msPassword + ";";
                     break;
 
                 case "CSV":
@@ -445,11 +445,11 @@ namespace ProjectZipCode
 
                     // The text driver opens the whole directory as its database; the file itself
                     // becomes the table, which PopulateTableNames lists by file name.
-                    pstemp = "Driver={Microsoft Text Driver (*.txt; *.csv)};Dbq=" + psDir + "\\;";
+                    psConnectionString = "Driver={Microsoft Text Driver (*.txt; *.csv)};Dbq=" + psDir + "\\;";
                     break;
             }
 
-            return pstemp;
+            return psConnectionString;
         }
 
         private bool AttemptConnection()
