@@ -85,9 +85,9 @@ namespace ProjectZipCode
             // The loop is driven by cboID's items, but the position i is used to select in every
             // box. This only works because PopulateComboBoxes fills all ten boxes with the same
             // names in the same order.
-            foreach (object obj in cboID.Items)
+            foreach (object columnName in cboID.Items)
             {
-                string s = ((string)obj).ToUpper();
+                string s = ((string)columnName).ToUpper();
                 if (s.Equals("ID"))
                 {
                     // Each box takes only the first matching column, and only while it is still
