@@ -51,7 +51,6 @@ namespace ProjectZipCode
 		private void frmOptions_Load(System.Object eventSender, System.EventArgs eventArgs)
 		{
 			bLoading = true;
-			System.Collections.Generic.KeyValuePair<String, String> de;
 			string strLine = null;
 			this.Text = Application.ProductName + " - Options";
 
@@ -88,10 +87,9 @@ namespace ProjectZipCode
 			}
 
 			lstFieldMappings.Items.Clear();
-			foreach (var de_VARIABLE in Program.PoMapping.FieldMapping)
+			foreach (var mapping in Program.PoMapping.FieldMapping)
 			{
-				de = de_VARIABLE;
-				strLine = de.Key.ToString() + " = " + de.Value;
+				strLine = mapping.Key + " = " + mapping.Value;
 
 				if (!strLine.Contains("LDSLogInURL"))
 				{
