@@ -12,7 +12,7 @@ namespace ProjectZipCode
     /// </summary>
     public class XMLFrmMain : Form
     {
-        private bool unloadForm = false;
+        private bool exitApplication = false;
         private bool closeForm = false;
         private IContainer components;
         public GroupBox FrameStatus;
@@ -33,7 +33,7 @@ namespace ProjectZipCode
 
         private void LoadForm()
         {
-            unloadForm = false;
+            exitApplication = false;
             closeForm = false;
             if (Program.PoMapping.ClientImported)
             {
@@ -58,13 +58,13 @@ namespace ProjectZipCode
                             {
                                 CmdUpload.Visible = false;
                                 MessageBox.Show("Upload Successful!" + Environment.NewLine + Environment.NewLine + "Thank you for using Project Zip Code!  Once the data matching process has been completed, you will receive an email to " + Program.PoMapping.Email + " that will direct you to open Project Zip Code on your desktop to retrieve your matched data.");
-                                unloadForm = true;
+                                exitApplication = true;
                             }
                         }
                     }
                     else
                     {
-                        unloadForm = true;
+                        exitApplication = true;
                     }
                 }
                 else
@@ -86,7 +86,7 @@ namespace ProjectZipCode
                 // The form is hidden, not closed.
                 Visible = false;
             }
-            if (unloadForm)
+            if (exitApplication)
             {
                 // Environment.Exit ends the whole process, not just this form, so no caller code
                 // after ShowDialog runs.
