@@ -140,7 +140,6 @@ namespace ProjectZipCode
                         if (stat[0] == "4")
                         {
                             CmdDownload.Enabled = true;
-                            CmdUpload.Visible = true;
                         }
                     }
                     CmdUpload.Visible = true;
