@@ -97,8 +97,8 @@ namespace ProjectZipCode
 		/// </summary>
 		private void CmdFindID_Click(object sender, EventArgs e)
 		{
-			XMLFrmLookupCUID FrmLookupCUID = new XMLFrmLookupCUID();
-			FrmLookupCUID.ShowDialog(this);
+			XMLFrmLookupCUID lookupForm = new XMLFrmLookupCUID();
+			lookupForm.ShowDialog(this);
             cmdfindid.Text = "If this is not your credit union Click here.";
             switch (Mode)
 			{
