@@ -154,7 +154,7 @@ namespace ProjectZipCode
 		{
             // The ID label must parse as an integer; otherwise nothing is saved and the dialog
             // stays open.
-            if(string.IsNullOrEmpty(lblcuid.Text) || !int.TryParse(lblcuid.Text, out int addId))
+            if(string.IsNullOrEmpty(lblcuid.Text) || !int.TryParse(lblcuid.Text, out _))
             {
                 MessageBox.Show("Please select a credit union.");
                 return;
@@ -170,7 +170,7 @@ namespace ProjectZipCode
 
 		private void CmdUpdate_Click(object sender, EventArgs e)
 		{
-            if (string.IsNullOrEmpty(lblcuid.Text) || !int.TryParse(lblcuid.Text, out int curId))
+            if (string.IsNullOrEmpty(lblcuid.Text) || !int.TryParse(lblcuid.Text, out _))
             {
                 MessageBox.Show("Please enter your correct six digit credit union ID number.");
                 return;
