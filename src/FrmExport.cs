@@ -80,9 +80,9 @@ namespace ProjectZipCode
         /// Steps 1 to 3 show the current step in red and earlier steps near-black. Step 4 locks the
         /// inputs, reports completion, and turns Cancel into Close. Other values change nothing.
         /// </summary>
-        private void ChangeStep(short step_Renamed)
+        private void ChangeStep(short step)
         {
-            switch (step_Renamed)
+            switch (step)
             {
                 case 1:
                     lblStep1.ForeColor = Color.Red;
