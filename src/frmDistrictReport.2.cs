@@ -86,7 +86,7 @@ namespace ProjectZipCode
 			this.Frame3.BackColor = System.Drawing.SystemColors.Control;
 			this.Frame3.Controls.Add(this.button1);
 			this.Frame3.Controls.Add(this.button2);
-			this.Frame3.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.Frame3.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Frame3.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.Frame3.Location = new System.Drawing.Point(12, 212);
 			this.Frame3.Name = "Frame3";
@@ -98,7 +98,7 @@ namespace ProjectZipCode
 			this.Frame3.Text = "Levels:";
 			this.button1.BackColor = System.Drawing.SystemColors.Control;
 			this.button1.Cursor = System.Windows.Forms.Cursors.Default;
-			this.button1.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.button1.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.button1.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.button1.Location = new System.Drawing.Point(56, 92);
 			this.button1.Name = "button1";
@@ -110,7 +110,7 @@ namespace ProjectZipCode
 			this.button1.Click += this.button1_Click;
 			this.button2.BackColor = System.Drawing.SystemColors.Control;
 			this.button2.Cursor = System.Windows.Forms.Cursors.Default;
-			this.button2.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.button2.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.button2.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.button2.Location = new System.Drawing.Point(136, 92);
 			this.button2.Name = "button2";
@@ -125,7 +125,7 @@ namespace ProjectZipCode
 			this.Frame1.Controls.Add(this.cmdSelectAll);
 			this.Frame1.Controls.Add(this.cmdOK);
 			this.Frame1.Controls.Add(this.lstCriteria);
-			this.Frame1.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.Frame1.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Frame1.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.Frame1.Location = new System.Drawing.Point(228, 12);
 			this.Frame1.Name = "Frame1";
@@ -137,7 +137,7 @@ namespace ProjectZipCode
 			this.Frame1.Text = "Districts";
 			this.cmdclear.BackColor = System.Drawing.SystemColors.Control;
 			this.cmdclear.Cursor = System.Windows.Forms.Cursors.Default;
-			this.cmdclear.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.cmdclear.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.cmdclear.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.cmdclear.Location = new System.Drawing.Point(168, 16);
 			this.cmdclear.Name = "cmdclear";
@@ -149,7 +149,7 @@ namespace ProjectZipCode
 			this.cmdclear.Click += this.cmdclear_Click;
 			this.cmdSelectAll.BackColor = System.Drawing.SystemColors.Control;
 			this.cmdSelectAll.Cursor = System.Windows.Forms.Cursors.Default;
-			this.cmdSelectAll.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.cmdSelectAll.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.cmdSelectAll.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.cmdSelectAll.Location = new System.Drawing.Point(88, 16);
 			this.cmdSelectAll.Name = "cmdSelectAll";
@@ -161,7 +161,7 @@ namespace ProjectZipCode
 			this.cmdSelectAll.Click += this.cmdSelectAll_Click;
 			this.cmdOK.BackColor = System.Drawing.SystemColors.Control;
 			this.cmdOK.Cursor = System.Windows.Forms.Cursors.Default;
-			this.cmdOK.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.cmdOK.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.cmdOK.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.cmdOK.Location = new System.Drawing.Point(72, 296);
 			this.cmdOK.Name = "cmdOK";
@@ -173,7 +173,7 @@ namespace ProjectZipCode
 			this.cmdOK.Click += this.cmdOK_Click;
 			this.lstCriteria.BackColor = System.Drawing.SystemColors.Window;
 			this.lstCriteria.Cursor = System.Windows.Forms.Cursors.Default;
-			this.lstCriteria.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.lstCriteria.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lstCriteria.ForeColor = System.Drawing.SystemColors.WindowText;
 			this.lstCriteria.ItemHeight = 14;
 			this.lstCriteria.Location = new System.Drawing.Point(8, 48);
@@ -184,7 +184,7 @@ namespace ProjectZipCode
 			this.lstCriteria.TabIndex = 1;
 			this.lstState.BackColor = System.Drawing.SystemColors.Window;
 			this.lstState.Cursor = System.Windows.Forms.Cursors.Default;
-			this.lstState.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.lstState.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lstState.ForeColor = System.Drawing.SystemColors.WindowText;
 			this.lstState.ItemHeight = 14;
 			this.lstState.Location = new System.Drawing.Point(8, 16);
@@ -196,7 +196,7 @@ namespace ProjectZipCode
 			this.lstState.SelectedIndexChanged += this.lstState_SelectedIndexChanged;
 			this.Command1.BackColor = System.Drawing.SystemColors.Control;
 			this.Command1.Cursor = System.Windows.Forms.Cursors.Default;
-			this.Command1.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.Command1.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Command1.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.Command1.Location = new System.Drawing.Point(8, 144);
 			this.Command1.Name = "Command1";
@@ -208,7 +208,7 @@ namespace ProjectZipCode
 			this.Command1.Click += this.Command1_Click;
 			this.lstLevels.BackColor = System.Drawing.SystemColors.Window;
 			this.lstLevels.Cursor = System.Windows.Forms.Cursors.Default;
-			this.lstLevels.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.lstLevels.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lstLevels.ForeColor = System.Drawing.SystemColors.WindowText;
 			this.lstLevels.ItemHeight = 14;
 			this.lstLevels.Location = new System.Drawing.Point(20, 228);
@@ -222,7 +222,7 @@ namespace ProjectZipCode
 			this.Frame2.Controls.Add(this.lstState);
 			this.Frame2.Controls.Add(this.Command2);
 			this.Frame2.Controls.Add(this.Command1);
-			this.Frame2.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.Frame2.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Frame2.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.Frame2.Location = new System.Drawing.Point(12, 12);
 			this.Frame2.Name = "Frame2";
@@ -234,7 +234,7 @@ namespace ProjectZipCode
 			this.Frame2.Text = "States:";
 			this.Command2.BackColor = System.Drawing.SystemColors.Control;
 			this.Command2.Cursor = System.Windows.Forms.Cursors.Default;
-			this.Command2.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+			this.Command2.Font = new System.Drawing.Font("Arial", 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Command2.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.Command2.Location = new System.Drawing.Point(88, 144);
 			this.Command2.Name = "Command2";
