@@ -23,15 +23,15 @@ namespace ProjectZipCode
         {
             // Named like the "Totals" DataMember given to the binding source in
             // InitializeComponent.
-            var TABLE          = new DataTable("Totals");
+            var table = new DataTable("Totals");
             reportViewer1.DocumentMapWidth = 150;
             try
             {
                 // The aliases keep the leg and state FullName columns apart in the table. Rows
                 // come ordered by level, then by body name.
                 var adaptor    = new SqlCeDataAdapter("SELECT LEG.FULLNAME as legfull, LEG.MEMCOUNT, States.FullName as statefull, Type.Leveltext FROM Type INNER JOIN (States INNER JOIN leg ON States.statenum = leg.STATE) ON Type.Levelid = LEG.TYPE order by Type.levelid,LEG.FULLNAME  ", Program.PZCDatabaseConnection);
-                adaptor.Fill(TABLE);
-                TotalsBindingSource.DataSource = TABLE;
+                adaptor.Fill(table);
+                TotalsBindingSource.DataSource = table;
                 reportViewer1.RefreshReport();
             }
             catch (Exception ex)
