@@ -23,7 +23,7 @@ namespace ProjectZipCode
 
         private void Report_Strength_Load(object sender, EventArgs e)
         {
-            DataTable ds = new DataTable("Totals");
+            DataTable table = new DataTable("Totals");
 
             reportViewer1.DocumentMapWidth = 150;
 
@@ -33,8 +33,8 @@ namespace ProjectZipCode
                 // has no Type match, so such districts never reach the report.
                 SqlCeDataAdapter mySqlCeDataAdapter = new SqlCeDataAdapter("SELECT LDCODE.*, States.FullName, Type.Leveltext FROM Type INNER JOIN (States INNER JOIN LDCODE ON States.statenum = LDCODE.STATE) ON Type.Levelid = LDCODE.TYPE order by districtcode", Program.PZCDatabaseConnection);
 
-                mySqlCeDataAdapter.Fill(ds);
-                TotalsBindingSource.DataSource = ds; //Assign DataTable to BindingSource
+                mySqlCeDataAdapter.Fill(table);
+                TotalsBindingSource.DataSource = table; //Assign DataTable to BindingSource
 
                 // Refresh only after the table is bound, because the report reads
                 // TotalsBindingSource through its "totals" data source.
