@@ -39,17 +39,17 @@ namespace ProjectZipCode
         /// <param name="e">The <see cref="System.EventArgs" /> instance containing the event data.</param>
         private void ReportByDistrict_Load(object sender, System.EventArgs e)
         {
-            DataTable dt1 = new DataTable("Totals");
+            DataTable table = new DataTable("Totals");
             this.reportViewer1.DocumentMapWidth = 150;
             try
             {
                 // The query in SQL runs exactly as supplied. With the default empty string the
                 // fill fails, and the catch below reports it.
-                SqlCeDataAdapter adp1 = new SqlCeDataAdapter(this.SQL, Program.PZCDatabaseConnection);
-                adp1.Fill(dt1);
+                SqlCeDataAdapter adapter = new SqlCeDataAdapter(this.SQL, Program.PZCDatabaseConnection);
+                adapter.Fill(table);
                 // This replaces the designer dataset with the filled table. The report's "totals"
                 // data source reads through this binding source.
-                this.TotalsBindingSource.DataSource = dt1;
+                this.TotalsBindingSource.DataSource = table;
                 // Refresh only after rebinding, so the report renders the loaded rows.
                 this.reportViewer1.RefreshReport();
             }
