@@ -73,7 +73,7 @@ namespace ProjectZipCode
 
 
 			lstCriteria.Items.Clear();
-			PopulateStatesCboBox();
+			PopulateStates();
 
 
 			this.Cursor = Cursors.Default;
@@ -82,7 +82,7 @@ namespace ProjectZipCode
 
 		}
 
-		private void PopulateStatesCboBox()
+		private void PopulateStates()
 		{
 			lstState.BeginUpdate();
 

@@ -60,7 +60,7 @@ public class FrmQueryCounty : Form
         CboQueryType.Items.Add("Member Address");
         CboQueryType.Items.Add("Member Counts");
         lstCriteria.Items.Clear();
-        PopulateStatesCboBox();
+        PopulateStates();
         cboSortBy.SelectedIndex = 3;
         CboQueryType.SelectedIndex = 0;
         // This is the column for "Last Name", index 3 above, so the default sort agrees with the
@@ -120,7 +120,7 @@ public class FrmQueryCounty : Form
         RefreshForm();
     }
 
-    private void PopulateStatesCboBox()
+    private void PopulateStates()
     {
         lstState.BeginUpdate();
         string cmdText = "SELECT Distinct States.fullname, states.state FROM States INNER JOIN LDCODE ON States.Statenum = LDCODE.STATE order by States.fullname";

@@ -289,12 +289,12 @@ namespace ProjectZipCode
 			lstLevels.Items.Add("State Senate");
 			lstLevels.Items.Add("State House");
 			lstCriteria.Items.Clear();
-			PopulateStatesCboBox();
+			PopulateStates();
 			Cursor = Cursors.Default;
 			refreshForm();
 		}
 
-		private void PopulateStatesCboBox()
+		private void PopulateStates()
 		{
 			lstState.BeginUpdate();
 
